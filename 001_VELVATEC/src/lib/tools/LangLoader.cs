@@ -1,0 +1,604 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using System.Reflection;
+using System.Resources;
+using VELVATEC.res;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.BandedGrid;
+using DevExpress.XtraGrid;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
+using System.Data;
+using DevExpress.XtraEditors;
+
+namespace VELVATEC.lib.tools
+{
+    /// <summary>
+    /// Static helper that looks up captions in the table loaded by OpenLangDB and writes them onto
+    /// forms and their child controls. All state is shared per process, so changing nLang affects
+    /// every later lookup.
+    /// </summary>
+    public class LangLoader
+    {
+        /// <summary>
+        /// Filled by OpenLangDB and stays null until that succeeds. While it is null, every lookup
+        /// below throws inside its try and returns an empty string.
+        /// </summary>
+        public static DataSet dsDisplay = null;
+        public static LangDBServer langDB = new LangDBServer();
+        private static int m_nLang = 0;
+        private static ResourceManager _rm = null;
+        private static string _ResPathName;
+
+        /// <summary>
+        /// Builds the query column from the language number, so nLang = 2 selects "Lang2". Because
+        /// ID is the first selected column, ItemArray[1] in the lookups is always that language
+        /// column. Returns false on any failure and leaves dsDisplay unchanged.
+        /// </summary>
+        public static bool OpenLangDB()
+        {
+            try
+            {
+                langDB.Open();
+
+                string qry = "Select ID,Lang" + m_nLang.ToString() + ",Lang3,FormName from display";
+                dsDisplay = langDB.ExecuteDataset(qry);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public static void UpdateLanguage()
+        {
+            string qry = "Select ID,Lang" + m_nLang.ToString() + ",Lang3,FormName from display";
+            int count = langDB.UpdateDataSet(dsDisplay);
+        }
+
+        /// <summary>
+        /// Setting the language reloads the whole table right away. The result of OpenLangDB is
+        /// ignored, so a failed reload keeps the previous language's data.
+        /// </summary>
+        public static int nLang
+        {
+            set
+            {
+                m_nLang = value;
+                OpenLangDB();
+            }
+            get
+            {
+                return m_nLang;
+            }
+        }
+
+        /// <summary>
+        /// Get-only through the setter. Each assignment replaces the ResourceManager, bound to the
+        /// resource base name inside this executing assembly.
+        /// </summary>
+        public static string ResPathName
+        {
+            set
+            {
+                _ResPathName = value;
+                _rm = new ResourceManager(_ResPathName, Assembly.GetExecutingAssembly());
+            }
+        }
+
+        /// <summary>
+        /// Doubles single quotes for DataTable.Select filter literals, so "O'Neil" becomes
+        /// "O''Neil" and stays inside the quoted value. Null passes through unchanged.
+        /// </summary>
+        private static string EscapeFilter(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        private static bool CheckControlIsVisible(string id, string formName)
+        {
+            try
+            {
+                DataRow[] dr = dsDisplay.Tables[0].Select("ID = '" + EscapeFilter(id) + "' and formName='" + EscapeFilter(formName) + "'");
+
+                if (dr.Length > 0)
+                {
+                    return Convert.ToBoolean(dr[0]["Display"]);
+                }
+                else
+                {
+                    return false;
+                }
+
+            }
+            catch
+            {
+
+                return false;
+            }
+
+        }
+
+        /// <summary>
+        /// Note the argument order is (id, formName), unlike LoadString(formName, id). Only the
+        /// first matching row is used. Returns "" when nothing matches or the lookup throws.
+        /// </summary>
+        public static string LoadStringFromDB(string id, string formName)
+        {
+            try
+            {
+                DataRow[] dr = dsDisplay.Tables[0].Select("ID = '" + EscapeFilter(id) + "' and formName='" + EscapeFilter(formName) + "'");
+
+                if (dr.Length > 0)
+                {
+                    return dr[0].ItemArray[1].ToString();
+                }
+                else
+                {
+                    return "";
+                }
+
+            }
+            catch
+            {
+
+                return "";
+            }
+
+        }
+
+        public static string LoadString(string formName, string id)
+        {
+            try
+            {
+                DataRow[] dr = dsDisplay.Tables[0].Select("FormName='" + EscapeFilter(formName) + "' and ID = '" + EscapeFilter(id) + "'");
+
+                if (dr.Length > 0)
+                {
+                    return dr[0].ItemArray[1].ToString();
+                }
+                else
+                {
+                    return "";
+                }
+
+            }
+            catch
+            {
+                return string.Empty;
+            }
+
+        }
+
+        /// <summary>
+        /// Matches on ID alone, so if several forms share an ID, the first row found is returned.
+        /// </summary>
+        public static string LoadString(string id)
+        {
+            try
+            {
+                DataRow[] dr = dsDisplay.Tables[0].Select("ID = '" + EscapeFilter(id) + "'");
+
+                if (dr.Length > 0)
+                {
+                    return dr[0].ItemArray[1].ToString();
+                }
+                else
+                {
+                    return "";
+                }
+
+            }
+            catch
+            {
+                return string.Empty;
+            }
+
+        }
+
+        /// <summary>
+        /// Writes the looked-up text even when it is "", so a missing row clears the control's
+        /// caption.
+        /// </summary>
+        public static string LoadString(string formName, System.Windows.Forms.Control control, string id)
+        {
+            try
+            {
+                control.Text = LoadStringFromDB(id, formName);
+                return control.Text;
+            }
+            catch
+            {
+                return "";
+            }
+
+        }
+
+        public static string LoadString(string formName, DataGridTextBoxColumn control, string id)
+        {
+            control.HeaderText = LoadStringFromDB(id, formName);
+            return control.HeaderText;
+        }
+        public static string LoadString(string formName, DataGridViewTextBoxColumn control, string id)
+        {
+            control.HeaderText = LoadStringFromDB(id, formName);
+            return control.HeaderText;
+        }
+
+        public static string LoadString(string formName, ToolStripButton control, string id)
+        {
+            control.Text = LoadStringFromDB(id, formName);
+            return control.Text;
+        }
+
+        public static string LoadString(string formName, ToolStripLabel control, string id)
+        {
+            control.Text = LoadStringFromDB(id, formName);
+            return control.Text;
+        }
+
+        public static string LoadString(string formName, ToolStripProgressBar control, string id)
+        {
+            control.Text = LoadStringFromDB(id, formName);
+            return control.Text;
+        }
+
+        public static string LoadString(string formName, GroupBox control, string id)
+        {
+            control.Text = LoadStringFromDB(id, formName);
+            return control.Text;
+        }
+
+        public static string LoadString(string formName, ToolStripMenuItem control, string id)
+        {
+            control.Text = LoadStringFromDB(id, formName);
+            return control.Text;
+        }
+
+
+        public static string LoadString(string formName, ToolStripSeparator control, string id)
+        {
+
+            control.Name = LoadStringFromDB(id, formName);
+            return "";
+        }
+
+        public static string LoadString(string formName, ToolStripStatusLabel control, string id)
+        {
+            control.Text = LoadStringFromDB(id, formName);
+            return control.Text;
+        }
+
+        /// <summary>
+        /// Sets both ToolTipText and Text to the same string. SetToolStrip reaches this overload
+        /// for every item, because its loop variable is typed ToolStripItem.
+        /// </summary>
+        public static string LoadString(string formName, ToolStripItem control, string id)
+        {
+            control.ToolTipText = LoadStringFromDB(id, formName);
+            control.Text = control.ToolTipText;
+            return control.ToolTipText;
+        }
+
+        public static string LoadString(string formName, ColumnHeader control, string id)
+        {
+            control.Text = LoadStringFromDB(id, formName);
+            return "";
+        }
+
+        public static string LoadString(string formName, TabPage control, string id)
+        {
+            control.Text = LoadStringFromDB(id, formName);
+            return "";
+        }
+
+        /// <summary>
+        /// Unlike the typed overloads, an empty lookup result returns early, so existing captions
+        /// are kept. The switch compares exact runtime type names, so subclasses fall to the
+        /// default Control cast. When that cast fails, the exception is swallowed and nothing is
+        /// changed.
+        /// </summary>
+        public static void LoadString(string id, string formName, object control)
+        {
+            string str = LoadStringFromDB(id, formName);
+            if (str == "")
+            {
+                return;
+            }
+            try
+            {
+                switch (control.GetType().Name.ToString())
+                {
+                    case "DataGridViewTextBoxColumn":
+                    case "DataGridTextBoxColumn":
+                        ((DataGridTextBoxColumn)control).HeaderText = str;
+                        break;
+                    case "ToolStripItem":
+                        ((ToolStripItem)control).ToolTipText = str;
+                        ((ToolStripItem)control).Text = ((ToolStripItem)control).ToolTipText;
+                        break;
+                    case "GridBand":
+                        ((GridBand)control).Caption = str;
+                        break;
+                    case "GridColumn":
+                    case "BandedGridColumn":
+                        ((GridColumn)control).Caption = str;
+                        break;
+                    case "TreeListColumn":
+                        ((TreeListColumn)control).Caption = str;
+                        break;
+                    default:
+                        ((System.Windows.Forms.Control)control).Text = str;
+                        break;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Applies compiled resources only to top-level controls. Tool strip items are only visited
+        /// when their strip is named exactly "menuStrip" or "toolStrip".
+        /// </summary>
+        public static void ApplyResource(Form f, Type t)
+        {
+            ComponentResourceManager res = new ComponentResourceManager(t);
+            ToolStrip t1;
+
+            foreach (Control c in f.Controls)
+            {
+                res.ApplyResources(c, c.Name);
+
+                if (c.Name == "menuStrip" || c.Name == "toolStrip")
+                {
+                    t1 = (ToolStrip)c;
+                    SetToolStrip(res, t1.Items);
+                }
+            }
+
+        }
+
+
+        /// <summary>
+        /// The form's own caption uses the ID "$this", and the form's type name serves as the form
+        /// key for all of its children.
+        /// </summary>
+        public static void ApplyResource(Form f)
+        {
+            LoadString(f.GetType().Name.ToString(), f, "$this");
+            SetTextToControls(f.GetType().Name.ToString(), f);
+        }
+
+
+
+        /// <summary>
+        /// Recurses through container controls. Controls not listed get a Text lookup by their
+        /// Name, and their children are visited as well.
+        /// </summary>
+        private static void SetTextToControls(string FormID, Control fm)
+        {
+
+            foreach (Control cntr in fm.Controls)
+            {
+                switch (cntr.GetType().Name.ToString())
+                {
+                    case "TabControl":
+                        SetTabControlStrip(FormID, (TabControl)cntr);
+                        break;
+
+                    case "StatusStrip":
+                    case "ToolStrip":
+                    case "MenuStrip":
+                        // Status, tool and menu strips all derive from ToolStrip, so they share
+                        // one item walk.
+                        ToolStrip itemSet = (ToolStrip)cntr;
+                        SetToolStrip(FormID, itemSet.Items);
+                        break;
+
+                    case "ColumnHeader":
+                        break;
+
+                    case "DataGridView":
+                        SetDataGridViewStrip(FormID, (DataGridView)cntr);
+                        break;
+
+                    case "ListView":
+                        SetListViewStrip(FormID, (ListView)cntr);
+                        break;
+
+                    // A GroupBox gets its own caption and then its children are translated, just
+                    // as in the default branch.
+                    case "GroupBox":
+                        LoadString(FormID, cntr, cntr.Name);
+                        SetTextToControls(FormID, cntr);
+                        break;
+
+                    case "GridLookUpEdit":
+                        SetGridLookUpEdit(FormID, (GridLookUpEdit)cntr);
+                        break;
+
+                    case "SearchLookUpEdit":
+                        SetGridLookUpEdit(FormID, (SearchLookUpEdit)cntr);
+                        break;
+
+                    case "GridControl":
+                        SetGridControlStrip(FormID, (GridControl)cntr);
+                        break;
+
+                    case "TreeList":
+                        SetTreeListColumns(FormID, (TreeList)cntr);
+                        break;
+
+                    default:
+                        LoadString(FormID, cntr, cntr.Name);
+                        SetTextToControls(FormID, cntr);
+                        break;
+                }
+
+               
+            }
+        }
+
+        /// <summary>
+        /// Lookup columns use the key "GridLookUp.Columns." + column name, scoped to the owning
+        /// form.
+        /// </summary>
+        private static void SetGridLookUpEdit(string formName, SearchLookUpEdit items)
+        {
+            GridView grdView = (GridView)items.Properties.View;
+            foreach (GridColumn gridColumn in grdView.Columns)
+            {
+                LoadString("GridLookUp.Columns." + gridColumn.Name, formName, gridColumn);
+            }
+
+        }
+
+        private static void SetGridLookUpEdit(string formName, GridLookUpEdit items)
+        {
+            GridView grdView = (GridView)items.Properties.View;
+            foreach (GridColumn gridColumn in grdView.Columns)
+            {
+                LoadString("GridLookUp.Columns." + gridColumn.Name, formName, gridColumn);
+            }
+
+        }
+
+        /// <summary>
+        /// Every view is cast to GridView, which BandedGridView derives from. Bands use the same
+        /// "XtraGrid.Columns." prefix as columns, so a band name and a column name must not
+        /// collide.
+        /// </summary>
+        private static void SetGridControlStrip(string formName, GridControl items)
+        {
+            GridView tmp;
+            BandedGridView bndTmp;
+
+            foreach (BaseView baseView in items.Views)
+            {
+                tmp = (GridView)baseView;
+                foreach (GridColumn gridColumn in tmp.Columns)
+                {
+                    LoadString("XtraGrid.Columns." + gridColumn.Name, formName, gridColumn);
+                }
+
+                // Compares the exact type name, so only BandedGridView itself gets its bands
+                // translated.
+                if (baseView.GetType().Name.ToString() == "BandedGridView")
+                {
+                    bndTmp = (BandedGridView)baseView;
+                    foreach (GridBand band in bndTmp.Bands)
+                    {
+                        LoadString("XtraGrid.Columns." + band.Name, formName, band);
+                    }
+                }               
+
+            }
+
+        }
+
+        private static void SetTreeListColumns(string formName, TreeList treeList)
+        {
+            foreach (TreeListColumn column in treeList.Columns)
+            {
+                LoadString("XtraTreeList.Columns." + column.Name, formName, column);
+            }
+
+        }
+
+        private static void SetTabControlStrip(string formName, TabControl items)
+        {
+
+            foreach (TabPage tmp in items.TabPages)
+            {
+                LoadString(formName, tmp, tmp.Name);
+                SetTextToControls(formName, tmp);
+            }
+
+        }
+
+
+        /// <summary>
+        /// Keys are 1-based by position, not by column name. For example, the second column of
+        /// "grid1" uses "grid1.columnIndex.2", so reordering columns shifts their captions.
+        /// </summary>
+        private static void SetDataGridViewStrip(string formName, DataGridView items)
+        {
+            int i = 0;
+            string columnName = "";
+            foreach (DataGridViewTextBoxColumn column in items.Columns)
+            {
+                i++;
+                columnName = items.Name + ".columnIndex." + i.ToString();
+                LoadString(formName, column, columnName);
+
+            }
+
+        }
+
+        /// <summary>
+        /// Same 1-based positional keys as for data grid columns, for example
+        /// "list1.columnIndex.1".
+        /// </summary>
+        private static void SetListViewStrip(string formName, ListView items)
+        {
+            int i = 0;
+            string columnName = "";
+            foreach (ColumnHeader column in items.Columns)
+            {
+                i++;
+                columnName = items.Name + ".columnIndex." + i.ToString();
+                LoadString(formName, column, columnName);
+
+            }
+
+        }
+
+        /// <summary>
+        /// Menu items recurse into their drop-down items. Status labels are looked up a second time
+        /// through the typed overload, which sets Text only.
+        /// </summary>
+        private static void SetToolStrip(string formName, ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem tmp in items)
+            {
+
+                LoadString(formName, tmp, tmp.Name);
+
+                if (tmp is ToolStripMenuItem)
+                {
+                    SetToolStrip(formName, ((ToolStripMenuItem)tmp).DropDownItems);
+                }
+                if (tmp is ToolStripStatusLabel)
+                {
+                    LoadString(formName, (ToolStripStatusLabel)tmp, tmp.Name);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The resource-based walk uses each item's Name as the resource key, and it too recurses
+        /// into drop-down items.
+        /// </summary>
+        private static void SetToolStrip(ComponentResourceManager res, ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem tmp in items)
+            {
+                res.ApplyResources(tmp, tmp.Name);
+
+                if (tmp is ToolStripMenuItem)
+                {
+                    SetToolStrip(res, ((ToolStripMenuItem)tmp).DropDownItems);
+                }
+            }
+        }
+    }
+
+
+}
