@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using VELVATEC.lib.tools;
 using VELVATEC.form;
-using VELVATEC.lib.dbop;
 
 namespace VELVATEC
 {

@@ -1,4 +1,3 @@
-using XSystem.SysRegistry.SysRegCenter;
 
 namespace XSystem.SysRegistry
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Management;
 using XSystem.SysRegistry;
-using XSystem.SysRegistry.SysRegCenter;
 namespace XSystem.SysRegistry
 {
     public class SysRegistry

@@ -7,11 +7,9 @@ using log4net;
 using log4net.Config;
 using VELVATEC;
 using VELVATEC.lib;
-using VELVATEC.lib.correct;
 using VELVATEC.lib.dll;
 using VELVATEC.lib.entity;
 using VELVATEC.lib.forms;
-using VELVATEC.lib.sdk;
 using VELVATEC.lib.tools;
 
 namespace VELVATEC.form

@@ -8,7 +8,6 @@ using log4net;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using VELVATEC.lib.comm;
 using VELVATEC.lib.entity;
 
 namespace VELVATEC.form

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using VELVATEC.lib.security;
 using VELVATEC.lib.tools;
-using VELVATEC.lib.dbop;
 
 namespace VELVATEC.form
 {

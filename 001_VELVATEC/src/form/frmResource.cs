@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using VELVATEC.lib.tools;
-using VELVATEC.lib.dbop;
 
 namespace VELVATEC.form
 {

@@ -1,0 +1,18 @@
+#!/usr/bin/env bash
+# Builds every project and runs all tests under Mono and Xvfb, installing what is missing from Debian.
+set -euo pipefail
+cd "$(dirname "$0")"
+need=()
+command -v mono >/dev/null || need+=(mono-complete)
+command -v xvfb-run >/dev/null || need+=(xvfb)
+command -v xauth >/dev/null || need+=(xauth)
+command -v gcc >/dev/null || need+=(gcc)
+if [ ${#need[@]} -gt 0 ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
+fi
+dotnet build tests/VELVATEC.Tests/VELVATEC.Tests.csproj -nologo -v q
+out=tests/VELVATEC.Tests/bin/Debug/net48
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+export MONO_IOMAP=all
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" "$out/VELVATEC.Tests.dll" -parallel none -noshadow -xml "$out/results.xml" "$@"
