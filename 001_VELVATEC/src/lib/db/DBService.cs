@@ -592,7 +592,7 @@ namespace VELVATEC.lib.db
         {
             string sql;
             int ret;
-            sql = "Delete from tblCardHolder where card_no='" + SqlStr(holder.card_no) + "' and link_id='" + SqlStr(holder.link_id) + "' and ctrl_id=" + holder.ctrl_id + " and card_status=0 and card_type=" + holder.card_type + " order by card_no asc";
+            sql = "Delete from tblCardHolder where card_no='" + SqlStr(holder.card_no) + "' and link_id='" + SqlStr(holder.link_id) + "' and ctrl_id=" + holder.ctrl_id + " and card_status=0 and card_type=" + holder.card_type;
             ret = ExecuteNonQuery(sql);
             if (ret == 0)
             {
@@ -803,7 +803,7 @@ namespace VELVATEC.lib.db
         {
             DataSet ds = null;
             string sql;
-            sql = "Select * from tblCardHolder where link_id = '" + SqlStr(link_id) + "' and ctrl_id=" + ctrl_id + "and card_type=" + type + " order by seq desc";
+            sql = "Select * from tblCardHolder where link_id = '" + SqlStr(link_id) + "' and ctrl_id=" + ctrl_id + " and card_type=" + type + " order by seq desc";
             ds = ExecuteDataset(sql);
             switch (type)
             {
