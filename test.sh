@@ -7,12 +7,14 @@ command -v mono >/dev/null || need+=(mono-complete)
 command -v xvfb-run >/dev/null || need+=(xvfb)
 command -v xauth >/dev/null || need+=(xauth)
 command -v gcc >/dev/null || need+=(gcc)
+command -v sqlite3 >/dev/null || need+=(sqlite3)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi
 dotnet build tests/VELVATEC.Tests/VELVATEC.Tests.csproj -nologo -v q
 out=tests/VELVATEC.Tests/bin/Debug/net48
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+# the runner sits beside the tests, so Application.StartupPath is the folder that holds the program's files
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/* "$out/"
 export MONO_IOMAP=all
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" "$out/VELVATEC.Tests.dll" -parallel none -noshadow -xml "$out/results.xml" "$@"
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/VELVATEC.Tests.dll" -parallel none -noshadow -xml "$out/results.xml" "$@"
