@@ -1,7 +1,11 @@
 using System;
 using System.IO;
+using System.Data;
+using System.Windows.Forms;
 using VELVATEC.lib.db;
 using VELVATEC.lib.dll;
+using VELVATEC.lib.entity;
+using XSystem.SysRegistry;
 
 namespace VELVATEC
 {
@@ -92,6 +96,133 @@ namespace VELVATEC
 
 		#region 界面
 
+		/// <summary>Tells a tree's owner that a controller leaf was checked or unchecked.</summary>
+		public delegate void CheckTreeNodeEvent(Controller ctrl, bool bChecked);
+
+		public static void ShowMessage(Form owner, string text)
+		{
+			MessageBox.Show(owner, text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+		}
+
+		public static void ShowInfo(Form owner, string text)
+		{
+			MessageBox.Show(owner, text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		public static DialogResult ShowQuestion(Form owner, string text)
+		{
+			return MessageBox.Show(owner, text, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+		}
+
+		/// <summary>
+		/// True for a non-empty run of digits.
+		/// </summary>
+		public static bool IsNumeric(string text)
+		{
+			if (text == null || text == "")
+				return false;
+			foreach (char c in text)
+			{
+				if (c < '0' || c > '9')
+					return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// True once the database holds as many controllers as the licence allows.
+		/// </summary>
+		public static bool IsMaxController()
+		{
+			return db.GetAllCtrllers().Tables[0].Rows.Count >= Convert.ToInt32(regInfo.PanelNumeber);
+		}
+
+		/// <summary>
+		/// The program as root (image 0), a node per link (image 1) and under it a leaf per controller (image 2)
+		/// whose Tag is the Controller. A link node reads "link_id (COMn)" and a leaf "ctrl_id-desc";
+		/// GetLinkID and GetCtrlID read them back. bExpandAll opens every link, else only the root.
+		/// </summary>
+		public static void FillTreeView(ref TreeView tv, bool bExpandAll)
+		{
+			tv.Nodes.Clear();
+			TreeNode root = tv.Nodes.Add("", Application.ProductName, 0, 0);
+			foreach (DataRow link in db.GetLinks("").Tables[0].Rows)
+			{
+				string link_id = link["link_id"].ToString();
+				TreeNode linkNode = root.Nodes.Add("", link_id + " (COM" + link["com_port"] + ")", 1, 1);
+				foreach (DataRow ctrl in db.GetCtrllers(link_id).Tables[0].Rows)
+				{
+					Controller c = new Controller(link_id, Convert.ToInt32(ctrl["ctrl_id"]), ctrl["ctrl_desc"].ToString());
+					linkNode.Nodes.Add("", c.ctrl_id + "-" + c.ctrl_desc, 2, 2).Tag = c;
+				}
+			}
+			if (bExpandAll)
+				tv.ExpandAll();
+			else
+				root.Expand();
+		}
+
+		public static string GetLinkID(string text)
+		{
+			return text.Substring(0, text.LastIndexOf(" (COM"));
+		}
+
+		public static int GetCtrlID(string text)
+		{
+			return Convert.ToInt32(text.Substring(0, text.IndexOf('-')));
+		}
+
+		/// <summary>
+		/// Checks or unchecks everything under node; evt hears of node itself when it is a
+		/// controller and of every controller below whose check changes.
+		/// </summary>
+		public static void CheckAllChildren(TreeNode node, bool bChecked, CheckTreeNodeEvent evt)
+		{
+			if (evt != null && node.Tag is Controller)
+				evt((Controller)node.Tag, bChecked);
+			foreach (TreeNode child in node.Nodes)
+			{
+				if (child.Checked != bChecked || child.Nodes.Count > 0)
+				{
+					child.Checked = bChecked;
+					CheckAllChildren(child, bChecked, evt);
+				}
+			}
+		}
+
+		/// <summary>
+		/// A parent is checked when all its children are. Parents are links and the root, never
+		/// controllers, so evt is not called here.
+		/// </summary>
+		public static void CheckAllParent(TreeNode node, bool bChecked, CheckTreeNodeEvent evt = null)
+		{
+			if (node.Parent == null)
+				return;
+			if (bChecked)
+			{
+				foreach (TreeNode n in node.Parent.Nodes)
+				{
+					if (!n.Checked)
+						return;
+				}
+			}
+			node.Parent.Checked = bChecked;
+			CheckAllParent(node.Parent, bChecked, evt);
+		}
+
+		/// <summary>
+		/// Gives every controller under node its controller image back.
+		/// </summary>
+		public static void ResetTreeView(TreeNode node)
+		{
+			foreach (TreeNode child in node.Nodes)
+			{
+				if (child.Tag is Controller)
+					child.ImageIndex = child.SelectedImageIndex = 2;
+				ResetTreeView(child);
+			}
+		}
+
 		/// <summary>
 		/// A count of minutes as hours:minutes, as the reports print work time.
 		/// </summary>
@@ -106,6 +237,9 @@ namespace VELVATEC
 
 		/// <summary>The registered company; empty until a registration is read.</summary>
 		public static string CompanyName = "";
+
+		/// <summary>The licence; its defaults hold while no registration was read.</summary>
+		public static RegInfo regInfo = new RegInfo();
 
 		#endregion
 	}

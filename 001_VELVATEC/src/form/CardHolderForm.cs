@@ -219,7 +219,7 @@ namespace VELVATEC.form
             cboAddType.Items.Add(LangLoader.LoadString("M022"));
             cboAddType.Items.Add(LangLoader.LoadString("M024"));
             cboAddType.SelectedIndex = 0;
-            if (Global.RunMode != ErunMode.True_Mode)
+            if (Global.RunMode != RunMode.Server)
             {
                 //非實戰模式工具欄上加上"演練"標識
                 Text = Text + LangLoader.LoadString("M025");
@@ -674,9 +674,8 @@ namespace VELVATEC.form
 
         private void cboAddType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Index 2 is never added to cboAddType in the shown code, so the 20-character limit
-            // normally applies.
-            if (cboAddType.SelectedIndex == 2)
+            // Index 1, the password card type, takes at most 6 characters.
+            if (cboAddType.SelectedIndex == 1)
             {
                 txtCardno.MaxLength = 6;
             }

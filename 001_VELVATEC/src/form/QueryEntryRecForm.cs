@@ -583,7 +583,7 @@ namespace VELVATEC.form
                 // This text format is parsed back in GetQueryCondition; keep the two in step.
                 cboCtrlList.Items.Add(link_id + "-" + ctrl_id + " description: " + desc);
             }
-            if (Global.RunMode != RUNMODE.Default)
+            if (Global.RunMode != RunMode.Server)
             {
                 this.Text += VELVATEC.lib.tools.LangLoader.LoadString("M025"); //"[演示版]";
             }

@@ -253,6 +253,11 @@ namespace VELVATEC.form
             SetItemStatus(true, false);
         }
 
+        void Stop_Click(object sender, System.EventArgs e)
+        {
+            VELVATECComm.EndTransaction();
+        }
+
         void Exit_Click(object sender, System.EventArgs e)
         {
             this.Close();
@@ -338,6 +343,7 @@ namespace VELVATEC.form
             this.Stop.BackgroundImage = null;
             this.Stop.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Stop.Name = "Stop";
+            this.Stop.Click += new System.EventHandler(this.Stop_Click);
             //
             // Exit
             //

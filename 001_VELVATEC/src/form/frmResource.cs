@@ -293,7 +293,7 @@ namespace VELVATEC.form
 			dv.RowFilter = "Lang"+ LangLoader.nLang.ToString() +"='" + cboSelectForm.Text.Replace("'", "''") + "' and ID='$this'";
 			foreach(DataRowView drv in dv)
 			{
-				return drv[2].ToString();	
+				return drv["FormName"].ToString();	
 			}
 			return "";
 		}
