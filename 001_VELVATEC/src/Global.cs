@@ -88,6 +88,16 @@ namespace VELVATEC
 
 		#region 控制器
 
+		/// <summary>
+		/// Sends a controller's op mode, global password, alarm parameters and lock open time on the
+		/// port already opened; true only when every one is accepted, false for no controller.
+		/// </summary>
+		public static bool SendBasParam(lib.entity.Controller ctrl)
+		{
+			return ctrl != null && VELVATECComm.SetCardPwdOpMode(ctrl) && VELVATECComm.SetGlobalPwd(ctrl)
+				&& VELVATECComm.SetAlarmParam(ctrl) && VELVATECComm.SetLockOpenTime(ctrl);
+		}
+
 		#endregion
 
 		#region 界面
