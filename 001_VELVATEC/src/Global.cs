@@ -84,6 +84,35 @@ namespace VELVATEC
 			VELVATECComm.nRetry = ActRetry ? RetryTime + 1 : 1;
 		}
 
+		/// <summary>
+		/// Opens and closes a connection to the given database; Global keeps its settings.
+		/// </summary>
+		public static bool TestDBConnection(int type, string server, string database, string uid, string pwd)
+		{
+			int dbType = DBType;
+			try
+			{
+				// DBService.Setup and Open go by Global.DBType, which is put back after the test
+				DBService test = new DBService(type, server, database, uid, pwd);
+				bool ok = test.Open();
+				test.Close();
+				return ok;
+			}
+			finally
+			{
+				DBType = dbType;
+			}
+		}
+
+		/// <summary>
+		/// Writes dest (replacing it) as a copy of the source database that opens with pwd.
+		/// </summary>
+		public static void CompactAccessDB(string srcConnString, string dest, string pwd)
+		{
+			File.Delete(dest);
+			new JRO.JetEngine().CompactDatabase(srcConnString, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dest + ";Jet OLEDB:Database Password=" + pwd);
+		}
+
 		#endregion
 
 		#region 控制器
