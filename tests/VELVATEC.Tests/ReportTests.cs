@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using VELVATEC.lib.tools;
 using Xunit;
@@ -42,6 +43,8 @@ namespace VELVATEC.Tests
                 {
                     form.QueryConditionString = condition;
                     form.SetPrintReportDesignerDocument(dt, report);
+                    form.Show();
+                    Application.DoEvents();
                     report.PrintingSystem.ExportToXlsx(path);
                 }
                 return File.ReadAllText(path).Split('\f').Select(p => p.Split(new[] { Environment.NewLine }, StringSplitOptions.None)).ToArray();
@@ -75,6 +78,42 @@ namespace VELVATEC.Tests
             Assert.Equal(new[] { "1002", "E2", "2024-05-01 17:30:00", "3", "Front door", "Out", "Refused" }, Line(pages[0], "1002").Where(t => t != ""));
             Assert.Equal(new[] { "1003", "E3", "2024-05-02 09:00:00", "4", "Back door", "In", "Granted" }, Line(pages[0], "1003").Where(t => t != ""));
             Assert.Contains("3", Line(pages[0], "labReportCount"));
+        }
+        [Fact]
+        public void AttendanceReportStartsAPagePerEmployeeWithItsWorkTimeTotal()
+        {
+            DataTable dt = Table(new[] { "Card_no", "Emp_no", "Attn_dt", "minEntry_dt", "maxEntry_dt", "Work_time" },
+                new[] { typeof(string), typeof(string), typeof(DateTime), typeof(DateTime), typeof(DateTime), typeof(int) },
+                new object[] { "1002", "E2", new DateTime(2024, 5, 1), new DateTime(2024, 5, 1, 9, 0, 0), new DateTime(2024, 5, 1, 9, 30, 0), 30 },
+                new object[] { "1001", "E1", new DateTime(2024, 5, 1), new DateTime(2024, 5, 1, 8, 0, 0), new DateTime(2024, 5, 1, 16, 0, 0), 480 },
+                new object[] { "1001", "E1", new DateTime(2024, 5, 2), new DateTime(2024, 5, 2, 7, 50, 0), new DateTime(2024, 5, 2, 16, 10, 0), 500 },
+                new object[] { "1002", "E2", new DateTime(2024, 5, 2), new DateTime(2024, 5, 2, 9, 0, 0), new DateTime(2024, 5, 2, 9, 0, 0), 0 });
+
+            string[][] pages = Show(new rptEntryAttnReport(), dt, "");
+
+            Assert.Equal(2, pages.Length);
+            Assert.Equal(new[] { "1001", "E1", "2024-05-01", "08:00", "16:00", "8:00" }, Line(pages[0], "2024-05-01"));
+            Assert.Equal(new[] { "1001", "E1", "2024-05-02", "07:50", "16:10", "8:20" }, Line(pages[0], "2024-05-02"));
+            Assert.Equal(new[] { "labGroupCount", "2", "Total working time:", "16:20" }, Line(pages[0], "Total working time:"));
+            Assert.Equal(new[] { "1002", "E2", "2024-05-01", "09:00", "09:30", "0:30" }, Line(pages[1], "2024-05-01"));
+            Assert.Equal(new[] { "1002", "E2", "2024-05-02", "09:00", "09:00", "" }, Line(pages[1], "2024-05-02"));
+            Assert.Equal(new[] { "labGroupCount", "2", "Total working time:", "0:30" }, Line(pages[1], "Total working time:"));
+        }
+
+        [Fact]
+        public void AlarmRecordReportListsEachEvent()
+        {
+            DataTable dt = Table(new[] { "occur_time", "link_id", "Ctrl_id", "Ctrl_desc", "event_code" },
+                new[] { typeof(DateTime), typeof(string), typeof(int), typeof(string), typeof(int) },
+                new object[] { new DateTime(2024, 5, 1, 22, 15, 0), "L1", 3, "Front door", 5 },
+                new object[] { new DateTime(2024, 5, 2, 6, 40, 9), "L2", 4, "Back door", 7 });
+
+            string[][] pages = Show(new rptAlarmRecordReport(), dt, "");
+
+            Assert.Single(pages);
+            Assert.Equal(new[] { "2024-05-01 22:15:00", "L1", "3", "Front door", "Door forced" }, Line(pages[0], "L1"));
+            Assert.Equal(new[] { "2024-05-02 06:40:09", "L2", "4", "Back door", "Door held open" }, Line(pages[0], "L2"));
+            Assert.Equal(new[] { "labReportCount", "2" }, Line(pages[0], "labReportCount"));
         }
     }
 }
