@@ -5,7 +5,6 @@
 // computes Count/Sum summaries per group, page or report (raising SummaryCalculated), fills XRPageInfo and
 // places the bands top to bottom with the page header and footer on every page.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
