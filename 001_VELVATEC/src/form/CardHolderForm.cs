@@ -367,6 +367,8 @@ namespace VELVATEC.form
                 {
                     if (!item.Checked)
                     {
+                        // A card already sent stays in the table, marked for deletion (-1).
+                        newholder.card_status = -1;
                         if (!Global.db.DeleteOneCard(newholder))
                         {
                             Global.ShowMessage(this, LangLoader.LoadString("M027"));
