@@ -1,0 +1,135 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using VELVATEC.form;
+using VELVATEC.lib.dll;
+using VELVATEC.lib.entity;
+using VELVATEC.lib.tools;
+
+namespace VELVATEC.Tests
+{
+    /// <summary>
+    /// The function forms driven as a user drives them, each test on a fresh copy of GEM_DB.dat, a
+    /// controllers file of its own for the 8030.dll stand-in and the English language texts.
+    /// </summary>
+    public class FormTests : IDisposable
+    {
+        private static readonly string Template = Path.Combine(Application.StartupPath, "GEM_DB.dat");
+        private readonly string database = Path.GetTempFileName();
+        private readonly string device = Path.GetTempFileName();
+        private readonly string oldDatabase = Global.Database;
+
+        public FormTests()
+        {
+            File.Copy(Template, database, true);
+            Global.Database = database;
+            Global.db.Setup(0, "", database, "", "");
+            Assert.True(Global.db.Open());
+            Environment.SetEnvironmentVariable("VELVATEC_8030_FILE", device);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1", "ctrl 1 2" });
+            VELVATECComm.nRetry = 1;
+            LangLoader.nLang = 2;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in new ArrayList(Application.OpenForms))
+                f.Dispose();
+            Global.db.Close();
+            Global.Database = oldDatabase;
+            Global.db.Setup(0, "", oldDatabase, "", "");
+            File.Delete(database);
+            File.Delete(device);
+        }
+
+        private static string M(string id)
+        {
+            return LangLoader.LoadString(id);
+        }
+
+        /// <summary>Link L1 on COM1 with the given controllers.</summary>
+        private static void Link(params int[] ids)
+        {
+            Global.db.AddLink(new CommLink("L1", "Gate", 1, false, false));
+            foreach (int id in ids)
+                Global.db.AddCtrller(new Controller("L1", id, "Door " + id));
+        }
+
+        private static TreeNode Leaf(Form form, int ctrl_id)
+        {
+            return Ui.Get<TreeView>(form, "tvLink").Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Single(n => Global.GetCtrlID(n.Text) == ctrl_id);
+        }
+
+        private string[] DeviceLines()
+        {
+            return File.ReadAllLines(device);
+        }
+
+        /// <summary>Every control has a size (labels size to their text), lies inside its parent and, unless sized to its text, overlaps no sibling that is not either.</summary>
+        private static void LaidOut(Form form, Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c.Name == "")
+                    continue; // the parts Mono builds some controls of
+                string name = form.Name + "." + c.Name;
+                Assert.True(c.AutoSize || (c.Width > 0 && c.Height > 0), name + " has no size");
+                Assert.True(c.Left >= 0 && c.Top >= 0 && c.Right <= parent.ClientSize.Width && c.Bottom <= parent.ClientSize.Height,
+                    name + " lies outside its parent: " + c.Bounds + " in " + parent.ClientSize);
+                foreach (Control other in parent.Controls)
+                    Assert.False(other != c && other.Name != "" && !other.AutoSize && !c.AutoSize && other.Visible && c.Visible && other.Bounds.IntersectsWith(c.Bounds),
+                        name + " overlaps " + other.Name + ": " + c.Bounds + " " + other.Bounds);
+                LaidOut(form, c);
+            }
+        }
+
+        [Fact]
+        public void EveryFormOpensWithItsControlsLaidOut()
+        {
+            Link(1);
+            Form[] forms = { new LinkSetForm(), new LinkSearchForm(), new ScanCtrlForm(), new AddCtrlForm("L1"), new CtrlInfoForm(),
+                new ResetCtrlForm(), new ConfirmForm(), new SetCtrlPwdForm(), new CtrlSearchForm(), new SendParamForm(),
+                new CardHolderForm(), new CardHolderSearchForm(), new QueryCardForm(), new UploadDataForm(), new QueryEntryRecForm(),
+                new SysParamForm(), new frmResource(), new SysUserSerachForm() };
+            foreach (Form form in forms)
+            {
+                Ui.Open(form);
+                LaidOut(form, form);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void LinkSetFormAddsSearchesEditsAndDeletesALinkAndRefusesAPortInUse()
+        {
+            LinkSetForm form = Ui.Open(new LinkSetForm());
+            Ui.Click(form, "AddNew");
+            Ui.Set(form, "txtLinkID", "L1");
+            Ui.Set(form, "txtComPort", "1");
+            Ui.Set(form, "txtLinkDesc", "Gate");
+            Assert.Equal(new[] { M("M056") }, Ui.Run(() => Ui.Click(form, "Save"))); // COM1 opened
+            Assert.Equal("Gate", Global.db.GetLink("L1").link_desc);
+
+            Ui.Click(form, "AddNew");
+            Ui.Set(form, "txtLinkID", "L2");
+            Ui.Set(form, "txtComPort", "1");
+            Assert.Equal(new[] { M("M060") }, Ui.Run(() => Ui.Click(form, "Save")));
+            Assert.Null(Global.db.GetLink("L2"));
+            Ui.Click(form, "Undo");
+
+            Ui.Run(() => Ui.Click(form, "Search"), fill: d => Ui.Pick(d, 0));
+            Assert.Equal("Gate", Ui.Get<TextBox>(form, "txtLinkDesc").Text);
+            Ui.Click(form, "Edit");
+            Ui.Set(form, "txtComPort", "2");
+            Ui.Run(() => Ui.Click(form, "Save"));
+            Assert.Equal(2, Global.db.GetLink("L1").com_port);
+
+            Ui.Run(() => Ui.Click(form, "Delete"));
+            Assert.Null(Global.db.GetLink("L1"));
+        }
+    }
+}
