@@ -56,7 +56,7 @@ namespace VELVATEC.Tests
         {
             Global.db.AddLink(new CommLink("L1", "Gate", 1, false, false));
             foreach (int id in ids)
-                Global.db.AddCtrller(new Controller("L1", id, "Door " + id));
+                Global.db.AddCtrller(new Controller("L1", id, ""));
         }
 
         private static TreeNode Leaf(Form form, int ctrl_id)
@@ -130,6 +130,76 @@ namespace VELVATEC.Tests
 
             Ui.Run(() => Ui.Click(form, "Delete"));
             Assert.Null(Global.db.GetLink("L1"));
+        }
+
+        [Fact]
+        public void ScanMarksAnsweringAndSilentControllersAndAddCtrlFormAddsARangeButNoDuplicate()
+        {
+            Link(1, 3);
+            ScanCtrlForm form = Ui.Open(new ScanCtrlForm());
+            Ui.Click(form, "Scan");
+            ListView list = Ui.Get<ListView>(form, "listCtrller");
+            Assert.Equal(new[] { "1 √", "3 ×" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text));
+            Assert.Equal(new[] { "1 1", "3 0" }, Global.db.GetCtrllers("L1").Tables[0].Rows.Cast<DataRow>().Select(r => r["ctrl_id"] + " " + r["ctrl_ok"]));
+
+            string[] refused = null;
+            Ui.Run(() => Ui.Click(form, "Add"), fill: dialog =>
+            {
+                Ui.Get<RadioButton>(dialog, "radioRange").Checked = true;
+                Ui.Set(dialog, "txtCtrlIDStart", "4");
+                Ui.Set(dialog, "txtCtrlIDEnd", "5");
+                Ui.Get<Button>(dialog, "btnAdd").PerformClick();
+                Ui.Get<RadioButton>(dialog, "radioByID").Checked = true;
+                Ui.Set(dialog, "txtCtrlID", "4");
+                refused = Ui.Run(() => Ui.Get<Button>(dialog, "btnAdd").PerformClick()).ToArray();
+                Ui.Click(dialog, "Save");
+            });
+            Assert.Equal(new[] { M("M003") }, refused);
+            Assert.Equal(new[] { "1", "3", "4", "5" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(4, Global.db.GetCtrllers("L1").Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void CtrlInfoFormShowsAControllersCountsAndSettings()
+        {
+            Link(1);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1 mode=3 lock=7 gpwd=1234 abnormal=1 ajartime=20 tzlock=1",
+                "card 1 1 1 7 12345678", "card 1 1 2 2001 4321", "record 1 1 2 2026-12-14 08:30:00 1 1 7 12345678" });
+            CtrlInfoForm form = Ui.Open(new CtrlInfoForm());
+            Ui.Call(form, "tvLink_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(Leaf(form, 1), MouseButtons.Left, 1, 0, 0));
+            string[] boxes = { "txtOccUserCard", "txtReUserCard", "txtOccPwd", "txtOccMast", "txtOccRec", "txtOccEvent", "txtOvertime", "txtELockHolTime", "txtGlobalPwd" };
+            Assert.Equal(new[] { "1", "1999", "1", "0", "1", "0", "20", "7", "1234" }, boxes.Select(b => Ui.Get<TextBox>(form, b).Text));
+            string[] checks = { "chkabnor", "chkopl", "chkPz", "chkEz", "chkAz", "chkGlbPwd" };
+            Assert.Equal(new[] { true, false, false, true, false, true }, checks.Select(c => Ui.Get<CheckBox>(form, c).Checked));
+            Assert.Equal(1, Ui.Get<ComboBox>(form, "cboEntrymode").SelectedIndex);
+        }
+
+        [Fact]
+        public void ResetCtrlFormResetsTheCheckedControllersAfterAUsersPassword()
+        {
+            Link(1, 2);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1 lock=7", "ctrl 1 2 lock=7", "card 1 1 1 7 111", "card 1 2 1 7 222" });
+            ResetCtrlForm form = Ui.Open(new ResetCtrlForm());
+            Leaf(form, 1).Checked = true;
+            ListView list = Ui.Get<ListView>(form, "listCtrller");
+            Assert.Equal(new[] { "L1 1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+            list.Items[0].Checked = true;
+
+            bool refused = false;
+            string[] messages = Ui.Run(() => Ui.Click(form, "Send"), fill: dialog =>
+            {
+                Ui.Set(dialog, "txtUser", "admin");
+                Ui.Set(dialog, "txtPwd", "wrong");
+                Ui.Get<Button>(dialog, "btnOK").PerformClick();
+                refused = dialog.Visible;
+                Ui.Set(dialog, "txtPwd", "admin");
+                Ui.Get<Button>(dialog, "btnOK").PerformClick();
+            }).ToArray();
+            Assert.True(refused);
+            Assert.Equal(new[] { M("M114"), M("M017") }, messages);
+            Assert.Equal(new[] { "card 1 2 1 7 222" }, DeviceLines().Where(l => l.StartsWith("card")));
+            Assert.Contains(DeviceLines(), l => l.StartsWith("ctrl 1 2") && l.Contains("lock=7"));
+            Assert.DoesNotContain(DeviceLines(), l => l.StartsWith("ctrl 1 1") && l.Contains("lock=7"));
         }
     }
 }
