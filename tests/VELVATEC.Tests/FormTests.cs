@@ -201,5 +201,50 @@ namespace VELVATEC.Tests
             Assert.Contains(DeviceLines(), l => l.StartsWith("ctrl 1 2") && l.Contains("lock=7"));
             Assert.DoesNotContain(DeviceLines(), l => l.StartsWith("ctrl 1 1") && l.Contains("lock=7"));
         }
+
+        [Fact]
+        public void SetCtrlPwdFormChangesThePasswordAndRefusesAMismatch()
+        {
+            Link(1);
+            SetCtrlPwdForm form = Ui.Open(new SetCtrlPwdForm());
+            Ui.Run(() => Ui.Click(form, "Search"), fill: d => Ui.Pick(d, 0));
+            Assert.Equal("0", Ui.Get<TextBox>(form, "txtOldPwd").Text);
+            Ui.Click(form, "Edit");
+            Ui.Set(form, "txtNewPwd", "1234");
+            Ui.Set(form, "txtCFPwd", "4321");
+            Assert.Equal(new[] { M("M085") }, Ui.Run(() => Ui.Click(form, "Save")));
+            Assert.Equal(0u, Global.db.GetCtrller("L1", 1).sys_pwd);
+
+            Ui.Set(form, "txtCFPwd", "1234");
+            Assert.Equal(new[] { M("M087") + "1234" }, Ui.Run(() => Ui.Click(form, "Save")));
+            Assert.Equal(1234u, Global.db.GetCtrller("L1", 1).sys_pwd);
+            Assert.Contains(DeviceLines(), l => l.StartsWith("ctrl 1 1 ") && l.Contains("syspwd=1234"));
+        }
+
+        [Fact]
+        public void SendParamFormSendsParametersClockZonesAndNewCardHolders()
+        {
+            Link(1, 2);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1 clock=3600", "ctrl 1 2" });
+            Global.db.UpdateCtrlBasicParam(new Controller("L1", 1, "", 2, 5678, 0, 1, 15, 9));
+            Global.db.SetCtrllerTzEnable("L1", 1, 1, true);
+            Global.db.UpdateCtrlTimeZone(new VELVATEC.lib.entity.TimeZone("L1", 1, 1, 1, "0800", "1700"));
+            Global.db.AddCardHolder(new CardHolder("L1", 1, "12345678", "E1", 0, "", 0, Global.db.GetNextSeq(0, "L1", 1)));
+
+            SendParamForm form = Ui.Open(new SendParamForm());
+            Leaf(form, 1).Checked = true;
+            foreach (string box in new[] { "chkBasParam", "chkUpdateClock", "chkTz", "chkCardHolder" })
+                Ui.Get<CheckBox>(form, box).Checked = true;
+            Ui.Get<RadioButton>(form, "radioByInc").Checked = true;
+            Assert.Equal(new[] { M("M017") }, Ui.Run(() => Ui.Click(form, "Send")));
+
+            string ctrl = DeviceLines().Single(l => l.StartsWith("ctrl 1 1 "));
+            foreach (string setting in new[] { "clock=0", "mode=2", "lock=9", "gpwd=5678", "ajar=1", "ajartime=15", "tzlock=1" })
+                Assert.Contains(setting, ctrl.Split(' '));
+            Assert.Contains("tz 1 1 1 1 0800 1700", DeviceLines());
+            Assert.Contains(DeviceLines(), l => l.StartsWith("card 1 1 1 ") && l.EndsWith(" 12345678"));
+            Assert.DoesNotContain(DeviceLines(), l => l.StartsWith("card 1 2") || l.StartsWith("tz 1 2"));
+            Assert.Equal(1, Global.db.GetCardStatus(new CardHolder("L1", 1, "12345678", 0)));
+        }
     }
 }
