@@ -246,5 +246,48 @@ namespace VELVATEC.Tests
             Assert.DoesNotContain(DeviceLines(), l => l.StartsWith("card 1 2") || l.StartsWith("tz 1 2"));
             Assert.Equal(1, Global.db.GetCardStatus(new CardHolder("L1", 1, "12345678", 0)));
         }
+
+        private static string[] Holders(string card_no)
+        {
+            return Global.db.GetCardHolderEx(card_no).Tables[0].Rows.Cast<DataRow>().Select(r => r["ctrl_id"] + " " + r["emp_no"] + " " + r["card_status"]).ToArray();
+        }
+
+        [Fact]
+        public void CardHolderFormAddsACardToTwoControllersEditsDeletesAndRefusesAnEmptyCardNumber()
+        {
+            Link(1, 2);
+            Global.db.AddCardHolder(new CardHolder("L1", 2, "999", "E9", 0, "", 0, 1));
+            CardHolderForm form = Ui.Open(new CardHolderForm());
+            ListView list = Ui.Get<ListView>(form, "listCtrller");
+            Ui.Click(form, "AddNew");
+            Ui.Get<RadioButton>(form, "radioIndiv").Checked = true;
+            Ui.Set(form, "txtEmpNo", "E1");
+            foreach (ListViewItem item in list.Items)
+                item.Checked = true;
+            Assert.Equal(new[] { M("M031") }, Ui.Run(() => Ui.Click(form, "Save")));
+            Ui.Set(form, "txtCardno", "12345678");
+            Ui.Run(() => Ui.Click(form, "Save"));
+            Assert.Equal(new[] { "1 E1 0", "2 E1 0" }, Holders("12345678"));
+
+            Ui.Click(form, "Undo");
+            int found = 0;
+            Ui.Run(() => Ui.Click(form, "Search"), fill: dialog =>
+            {
+                Ui.Set(dialog, "txtSearch", "345");
+                Ui.Get<Button>(dialog, "btnSearch").PerformClick();
+                found = Ui.Get<DataGridView>(dialog, "dataGridView").Rows.Count;
+                Ui.Pick(dialog, 0);
+            });
+            Assert.Equal(1, found);
+            Assert.Equal("E1", Ui.Get<TextBox>(form, "txtEmpNo").Text);
+            Ui.Click(form, "Edit");
+            list.Items[1].Checked = false;
+            Ui.Run(() => Ui.Click(form, "Save"));
+            Assert.Equal(new[] { "1 E1 0" }, Holders("12345678"));
+
+            Ui.Run(() => Ui.Click(form, "Delete"));
+            Assert.Empty(Holders("12345678"));
+            Assert.Single(Holders("999"));
+        }
     }
 }
