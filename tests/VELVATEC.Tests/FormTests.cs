@@ -289,5 +289,48 @@ namespace VELVATEC.Tests
             Assert.Empty(Holders("12345678"));
             Assert.Single(Holders("999"));
         }
+
+        [Fact]
+        public void QueryCardFormReportsHeldAndMissingCards()
+        {
+            Link(1);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1", "card 1 1 1 7 111" });
+            Global.db.AddCardHolder(new CardHolder("L1", 1, "111", "E1", 1, "", 0, 7));
+            Global.db.AddCardHolder(new CardHolder("L1", 1, "222", "E2", 1, "", 0, 8));
+            QueryCardForm form = Ui.Open(new QueryCardForm());
+            Ui.Call(form, "tvLink_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(Leaf(form, 1), MouseButtons.Left, 1, 0, 0));
+            Assert.Equal(new[] { M("M143") }, Ui.Run(() => Ui.Click(form, "Send")));
+            ListView list = Ui.Get<ListView>(form, "listCard");
+            Assert.Equal(new[] { "111 7 " + M("M144"), "222  " + M("M145") },
+                list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[3].Text + " " + i.SubItems[4].Text));
+            Assert.Equal(new[] { System.Drawing.Color.Black, System.Drawing.Color.Red }, list.Items.Cast<ListViewItem>().Select(i => i.ForeColor));
+        }
+
+        private static string[] Rows(DataSet ds, params string[] columns)
+        {
+            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join(" ", columns.Select(c => r[c] is DateTime ? ((DateTime)r[c]).ToString("yyyy-MM-dd HH:mm:ss") : r[c].ToString()))).ToArray();
+        }
+
+        [Fact]
+        public void UploadDataFormStoresPresentedCardsAndEventsInTheDatabase()
+        {
+            Link(1);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1", "card 1 1 1 7 12345678", "present 1 1 12345678 1", "present 1 1 999 2",
+                "record 1 1 1 2026-12-14 08:30:00 1 1 0 0" });
+            Global.db.AddCardHolder(new CardHolder("L1", 1, "12345678", "E1", 1, "", 0, 7));
+            UploadDataForm form = Ui.Open(new UploadDataForm());
+            TreeNode leaf = Leaf(form, 1);
+            leaf.Checked = true;
+            Timer stop = new Timer { Interval = 1000 };
+            stop.Tick += delegate { Ui.Click(form, "Stop"); };
+            stop.Start();
+            Ui.Click(form, "Upload");
+            stop.Dispose();
+
+            Assert.Equal(new[] { "12345678 E1 1 L1 1", "999  2 L1 1" }, Rows(Global.db.GetEntryRec("Asc", "card_no", "", ""), "card_no", "emp_no", "io_status", "link_id", "ctrl_id"));
+            Assert.Equal(new[] { "1 L1 1 2026-12-14 08:30:00" }, Rows(Global.db.GetEvent("", ""), "event_code", "link_id", "ctrl_id", "occur_time"));
+            Assert.Equal(2, leaf.ImageIndex);
+            Assert.Equal(2, Ui.Get<ListView>(form, "listEntryRecord").Items.Count);
+        }
     }
 }
