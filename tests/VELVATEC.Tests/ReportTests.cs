@@ -74,9 +74,9 @@ namespace VELVATEC.Tests
 
             Assert.Single(pages);
             Assert.Contains("Card 1001-1003", Line(pages[0], "Card 1001-1003"));
-            Assert.Equal(new[] { "1001", "E1", "2024-05-01 08:01:02", "3", "Front door", "In", "Granted" }, Line(pages[0], "1001").Where(t => t != ""));
-            Assert.Equal(new[] { "1002", "E2", "2024-05-01 17:30:00", "3", "Front door", "Out", "Refused" }, Line(pages[0], "1002").Where(t => t != ""));
-            Assert.Equal(new[] { "1003", "E3", "2024-05-02 09:00:00", "4", "Back door", "In", "Granted" }, Line(pages[0], "1003").Where(t => t != ""));
+            Assert.Equal(new[] { "1001", "E1", "2024-05-01 08:01:02", "3", "Front door", "In", "Granted" }, Line(pages[0], "1001"));
+            Assert.Equal(new[] { "1002", "E2", "2024-05-01 17:30:00", "3", "Front door", "Out", "Refused" }, Line(pages[0], "1002"));
+            Assert.Equal(new[] { "1003", "E3", "2024-05-02 09:00:00", "4", "Back door", "In", "Granted" }, Line(pages[0], "1003"));
             Assert.Contains("3", Line(pages[0], "labReportCount"));
         }
         [Fact]
