@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using VELVATEC.lib.db;
 using VELVATEC.lib.dll;
+using XSystem.SysRegistry;
 
 namespace VELVATEC
 {
@@ -106,6 +107,43 @@ namespace VELVATEC
 
 		/// <summary>The registered company; empty until a registration is read.</summary>
 		public static string CompanyName = "";
+
+		public static RegInfo regInfo = new RegInfo();
+
+		/// <summary>The saved registration beside the exe, written by frmRegistration.</summary>
+		public static readonly string RegFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VELVATEC.reg");
+
+		/// <summary>
+		/// True only when the saved release code fits its registration code, the registration reads
+		/// back, it is for this PC where it allows only one, and it has not expired.
+		/// </summary>
+		public static bool IsSystemRegistry()
+		{
+			try
+			{
+				ReleaseInfo resInfo = new ReleaseInfo();
+				resInfo.EncryptRegisteredInfo = File.ReadAllText(RegFile);
+				if (!SysRegistry.GetRegisteredInfoFromEncryptCode(ref resInfo) || !SysRegistry.IsReleaseCode(resInfo.RegCode, resInfo.ReleaseCode))
+					return false;
+				RegInfo info = new RegInfo();
+				info.RegCode = resInfo.RegCode;
+				info.ReleaseCode = resInfo.ReleaseCode;
+				if (!SysRegistry.GetRegInfoFromRegistrationCode(ref info))
+					return false;
+				if (Convert.ToBoolean(info.AllowsOnlyOnePC) && !SysRegistry.IsPCHardwareCode(info.PCHardwareCode))
+					return false;
+				info.RegDate = Convert.ToDateTime(resInfo.RegisteredDate);
+				if (info.Status == RegInfo.RegStatus.Expiry)
+					return false;
+				regInfo = info;
+				CompanyName = info.CompanyName;
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
 
 		#endregion
 	}
