@@ -16,6 +16,8 @@ namespace VELVATEC
 		{
 			//设置数据库的驱动程序
 			string curDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			//日志写到程序旁的 VELVATEC.log
+			log4net.Config.BasicConfigurator.Configure(new log4net.Appender.FileAppender(new log4net.Layout.PatternLayout("%date %-5level %logger - %message%newline"), Path.Combine(curDirectory, "VELVATEC.log")));
 
 			if(curDirectory.EndsWith(@"\bin\Debug\") || curDirectory.EndsWith(@"\bin\Release\"))
 			{
