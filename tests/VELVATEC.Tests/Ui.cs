@@ -19,7 +19,7 @@ namespace VELVATEC.Tests
         public static List<string> Run(Action step, DialogResult answer = DialogResult.Yes, Action<Form> fill = null)
         {
             List<string> texts = new List<string>();
-            List<Form> seen = new List<Form>();
+            ArrayList seen = new ArrayList(Application.OpenForms);
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
@@ -73,6 +73,11 @@ namespace VELVATEC.Tests
                     return m.Invoke(o, args);
             }
             throw new MissingMethodException(o.GetType().Name, method);
+        }
+
+        public static void Set(object form, string control, string text)
+        {
+            Get<Control>(form, control).Text = text;
         }
 
         public static void Click(object form, string button)

@@ -1,0 +1,250 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using VELVATEC.form;
+using VELVATEC.lib.dll;
+using VELVATEC.lib.entity;
+using VELVATEC.lib.tools;
+
+namespace VELVATEC.Tests
+{
+    /// <summary>
+    /// The function forms driven as a user drives them, each test on a fresh copy of GEM_DB.dat, a
+    /// controllers file of its own for the 8030.dll stand-in and the English language texts.
+    /// </summary>
+    public class FormTests : IDisposable
+    {
+        private static readonly string Template = Path.Combine(Application.StartupPath, "GEM_DB.dat");
+        private readonly string database = Path.GetTempFileName();
+        private readonly string device = Path.GetTempFileName();
+        private readonly string oldDatabase = Global.Database;
+
+        public FormTests()
+        {
+            File.Copy(Template, database, true);
+            Global.Database = database;
+            Global.db.Setup(0, "", database, "", "");
+            Assert.True(Global.db.Open());
+            Environment.SetEnvironmentVariable("VELVATEC_8030_FILE", device);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1", "ctrl 1 2" });
+            VELVATECComm.nRetry = 1;
+            LangLoader.nLang = 2;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in new ArrayList(Application.OpenForms))
+                f.Dispose();
+            Global.db.Close();
+            Global.Database = oldDatabase;
+            Global.db.Setup(0, "", oldDatabase, "", "");
+            File.Delete(database);
+            File.Delete(device);
+        }
+
+        private static string M(string id)
+        {
+            return LangLoader.LoadString(id);
+        }
+
+        /// <summary>Link L1 on COM1 with the given controllers.</summary>
+        private static void Link(params int[] ids)
+        {
+            Global.db.AddLink(new CommLink("L1", "Gate", 1, false, false));
+            foreach (int id in ids)
+                Global.db.AddCtrller(new Controller("L1", id, ""));
+        }
+
+        private static TreeNode Leaf(Form form, int ctrl_id)
+        {
+            return Ui.Get<TreeView>(form, "tvLink").Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Single(n => Global.GetCtrlID(n.Text) == ctrl_id);
+        }
+
+        private string[] DeviceLines()
+        {
+            return File.ReadAllLines(device);
+        }
+
+        /// <summary>Every control has a size (labels size to their text), lies inside its parent and, unless sized to its text, overlaps no sibling that is not either.</summary>
+        private static void LaidOut(Form form, Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c.Name == "")
+                    continue; // the parts Mono builds some controls of
+                string name = form.Name + "." + c.Name;
+                Assert.True(c.AutoSize || (c.Width > 0 && c.Height > 0), name + " has no size");
+                Assert.True(c.Left >= 0 && c.Top >= 0 && c.Right <= parent.ClientSize.Width && c.Bottom <= parent.ClientSize.Height,
+                    name + " lies outside its parent: " + c.Bounds + " in " + parent.ClientSize);
+                foreach (Control other in parent.Controls)
+                    Assert.False(other != c && other.Name != "" && !other.AutoSize && !c.AutoSize && other.Visible && c.Visible && other.Bounds.IntersectsWith(c.Bounds),
+                        name + " overlaps " + other.Name + ": " + c.Bounds + " " + other.Bounds);
+                LaidOut(form, c);
+            }
+        }
+
+        [Fact]
+        public void EveryFormOpensWithItsControlsLaidOut()
+        {
+            Link(1);
+            Form[] forms = { new LinkSetForm(), new LinkSearchForm(), new ScanCtrlForm(), new AddCtrlForm("L1"), new CtrlInfoForm(),
+                new ResetCtrlForm(), new ConfirmForm(), new SetCtrlPwdForm(), new CtrlSearchForm(), new SendParamForm(),
+                new CardHolderForm(), new CardHolderSearchForm(), new QueryCardForm(), new UploadDataForm(), new QueryEntryRecForm(),
+                new SysParamForm(), new frmResource(), new SysUserSerachForm() };
+            foreach (Form form in forms)
+            {
+                Ui.Open(form);
+                LaidOut(form, form);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void LinkSetFormAddsSearchesEditsAndDeletesALinkAndRefusesAPortInUse()
+        {
+            LinkSetForm form = Ui.Open(new LinkSetForm());
+            Ui.Click(form, "AddNew");
+            Ui.Set(form, "txtLinkID", "L1");
+            Ui.Set(form, "txtComPort", "1");
+            Ui.Set(form, "txtLinkDesc", "Gate");
+            Assert.Equal(new[] { M("M056") }, Ui.Run(() => Ui.Click(form, "Save"))); // COM1 opened
+            Assert.Equal("Gate", Global.db.GetLink("L1").link_desc);
+
+            Ui.Click(form, "AddNew");
+            Ui.Set(form, "txtLinkID", "L2");
+            Ui.Set(form, "txtComPort", "1");
+            Assert.Equal(new[] { M("M060") }, Ui.Run(() => Ui.Click(form, "Save")));
+            Assert.Null(Global.db.GetLink("L2"));
+            Ui.Click(form, "Undo");
+
+            Ui.Run(() => Ui.Click(form, "Search"), fill: d => Ui.Pick(d, 0));
+            Assert.Equal("Gate", Ui.Get<TextBox>(form, "txtLinkDesc").Text);
+            Ui.Click(form, "Edit");
+            Ui.Set(form, "txtComPort", "2");
+            Ui.Run(() => Ui.Click(form, "Save"));
+            Assert.Equal(2, Global.db.GetLink("L1").com_port);
+
+            Ui.Run(() => Ui.Click(form, "Delete"));
+            Assert.Null(Global.db.GetLink("L1"));
+        }
+
+        [Fact]
+        public void ScanMarksAnsweringAndSilentControllersAndAddCtrlFormAddsARangeButNoDuplicate()
+        {
+            Link(1, 3);
+            ScanCtrlForm form = Ui.Open(new ScanCtrlForm());
+            Ui.Click(form, "Scan");
+            ListView list = Ui.Get<ListView>(form, "listCtrller");
+            Assert.Equal(new[] { "1 √", "3 ×" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text));
+            Assert.Equal(new[] { "1 1", "3 0" }, Global.db.GetCtrllers("L1").Tables[0].Rows.Cast<DataRow>().Select(r => r["ctrl_id"] + " " + r["ctrl_ok"]));
+
+            string[] refused = null;
+            Ui.Run(() => Ui.Click(form, "Add"), fill: dialog =>
+            {
+                Ui.Get<RadioButton>(dialog, "radioRange").Checked = true;
+                Ui.Set(dialog, "txtCtrlIDStart", "4");
+                Ui.Set(dialog, "txtCtrlIDEnd", "5");
+                Ui.Get<Button>(dialog, "btnAdd").PerformClick();
+                Ui.Get<RadioButton>(dialog, "radioByID").Checked = true;
+                Ui.Set(dialog, "txtCtrlID", "4");
+                refused = Ui.Run(() => Ui.Get<Button>(dialog, "btnAdd").PerformClick()).ToArray();
+                Ui.Click(dialog, "Save");
+            });
+            Assert.Equal(new[] { M("M003") }, refused);
+            Assert.Equal(new[] { "1", "3", "4", "5" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(4, Global.db.GetCtrllers("L1").Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void CtrlInfoFormShowsAControllersCountsAndSettings()
+        {
+            Link(1);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1 mode=3 lock=7 gpwd=1234 abnormal=1 ajartime=20 tzlock=1",
+                "card 1 1 1 7 12345678", "card 1 1 2 2001 4321", "record 1 1 2 2026-12-14 08:30:00 1 1 7 12345678" });
+            CtrlInfoForm form = Ui.Open(new CtrlInfoForm());
+            Ui.Call(form, "tvLink_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(Leaf(form, 1), MouseButtons.Left, 1, 0, 0));
+            string[] boxes = { "txtOccUserCard", "txtReUserCard", "txtOccPwd", "txtOccMast", "txtOccRec", "txtOccEvent", "txtOvertime", "txtELockHolTime", "txtGlobalPwd" };
+            Assert.Equal(new[] { "1", "1999", "1", "0", "1", "0", "20", "7", "1234" }, boxes.Select(b => Ui.Get<TextBox>(form, b).Text));
+            string[] checks = { "chkabnor", "chkopl", "chkPz", "chkEz", "chkAz", "chkGlbPwd" };
+            Assert.Equal(new[] { true, false, false, true, false, true }, checks.Select(c => Ui.Get<CheckBox>(form, c).Checked));
+            Assert.Equal(1, Ui.Get<ComboBox>(form, "cboEntrymode").SelectedIndex);
+        }
+
+        [Fact]
+        public void ResetCtrlFormResetsTheCheckedControllersAfterAUsersPassword()
+        {
+            Link(1, 2);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1 lock=7", "ctrl 1 2 lock=7", "card 1 1 1 7 111", "card 1 2 1 7 222" });
+            ResetCtrlForm form = Ui.Open(new ResetCtrlForm());
+            Leaf(form, 1).Checked = true;
+            ListView list = Ui.Get<ListView>(form, "listCtrller");
+            Assert.Equal(new[] { "L1 1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+            list.Items[0].Checked = true;
+
+            bool refused = false;
+            string[] messages = Ui.Run(() => Ui.Click(form, "Send"), fill: dialog =>
+            {
+                Ui.Set(dialog, "txtUser", "admin");
+                Ui.Set(dialog, "txtPwd", "wrong");
+                Ui.Get<Button>(dialog, "btnOK").PerformClick();
+                refused = dialog.Visible;
+                Ui.Set(dialog, "txtPwd", "admin");
+                Ui.Get<Button>(dialog, "btnOK").PerformClick();
+            }).ToArray();
+            Assert.True(refused);
+            Assert.Equal(new[] { M("M114"), M("M017") }, messages);
+            Assert.Equal(new[] { "card 1 2 1 7 222" }, DeviceLines().Where(l => l.StartsWith("card")));
+            Assert.Contains(DeviceLines(), l => l.StartsWith("ctrl 1 2") && l.Contains("lock=7"));
+            Assert.DoesNotContain(DeviceLines(), l => l.StartsWith("ctrl 1 1") && l.Contains("lock=7"));
+        }
+
+        [Fact]
+        public void SetCtrlPwdFormChangesThePasswordAndRefusesAMismatch()
+        {
+            Link(1);
+            SetCtrlPwdForm form = Ui.Open(new SetCtrlPwdForm());
+            Ui.Run(() => Ui.Click(form, "Search"), fill: d => Ui.Pick(d, 0));
+            Assert.Equal("0", Ui.Get<TextBox>(form, "txtOldPwd").Text);
+            Ui.Click(form, "Edit");
+            Ui.Set(form, "txtNewPwd", "1234");
+            Ui.Set(form, "txtCFPwd", "4321");
+            Assert.Equal(new[] { M("M085") }, Ui.Run(() => Ui.Click(form, "Save")));
+            Assert.Equal(0u, Global.db.GetCtrller("L1", 1).sys_pwd);
+
+            Ui.Set(form, "txtCFPwd", "1234");
+            Assert.Equal(new[] { M("M087") + "1234" }, Ui.Run(() => Ui.Click(form, "Save")));
+            Assert.Equal(1234u, Global.db.GetCtrller("L1", 1).sys_pwd);
+            Assert.Contains(DeviceLines(), l => l.StartsWith("ctrl 1 1 ") && l.Contains("syspwd=1234"));
+        }
+
+        [Fact]
+        public void SendParamFormSendsParametersClockZonesAndNewCardHolders()
+        {
+            Link(1, 2);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1 clock=3600", "ctrl 1 2" });
+            Global.db.UpdateCtrlBasicParam(new Controller("L1", 1, "", 2, 5678, 0, 1, 15, 9));
+            Global.db.SetCtrllerTzEnable("L1", 1, 1, true);
+            Global.db.UpdateCtrlTimeZone(new VELVATEC.lib.entity.TimeZone("L1", 1, 1, 1, "0800", "1700"));
+            Global.db.AddCardHolder(new CardHolder("L1", 1, "12345678", "E1", 0, "", 0, Global.db.GetNextSeq(0, "L1", 1)));
+
+            SendParamForm form = Ui.Open(new SendParamForm());
+            Leaf(form, 1).Checked = true;
+            foreach (string box in new[] { "chkBasParam", "chkUpdateClock", "chkTz", "chkCardHolder" })
+                Ui.Get<CheckBox>(form, box).Checked = true;
+            Ui.Get<RadioButton>(form, "radioByInc").Checked = true;
+            Assert.Equal(new[] { M("M017") }, Ui.Run(() => Ui.Click(form, "Send")));
+
+            string ctrl = DeviceLines().Single(l => l.StartsWith("ctrl 1 1 "));
+            foreach (string setting in new[] { "clock=0", "mode=2", "lock=9", "gpwd=5678", "ajar=1", "ajartime=15", "tzlock=1" })
+                Assert.Contains(setting, ctrl.Split(' '));
+            Assert.Contains("tz 1 1 1 1 0800 1700", DeviceLines());
+            Assert.Contains(DeviceLines(), l => l.StartsWith("card 1 1 1 ") && l.EndsWith(" 12345678"));
+            Assert.DoesNotContain(DeviceLines(), l => l.StartsWith("card 1 2") || l.StartsWith("tz 1 2"));
+            Assert.Equal(1, Global.db.GetCardStatus(new CardHolder("L1", 1, "12345678", 0)));
+        }
+    }
+}
