@@ -22,11 +22,6 @@ namespace VELVATEC.form
         public frmRegistration()
         {
             InitializeComponent();
-
-            RegInfo regInfo = new RegInfo();
-            regInfo.AddSubSystem(RegInfo.SubSystem.VELVATECManagement);
-            regInfo.PCHardwareCode = SysRegistry.GetHWMacAddress();
-            txtRegCode.Text = SysRegistry.GetRegistrationCode(regInfo);
         }
 
         private void InitializeComponent()
@@ -113,6 +108,11 @@ namespace VELVATEC.form
         private void frmRegistration_Load(object sender, EventArgs e)
         {
             LangLoader.ApplyResource(this);
+
+            RegInfo regInfo = new RegInfo();
+            regInfo.AddSubSystem(RegInfo.SubSystem.VELVATECManagement);
+            regInfo.PCHardwareCode = SysRegistry.GetHWMacAddress();
+            txtRegCode.Text = SysRegistry.GetRegistrationCode(regInfo);
         }
 
         private void btnSaveRegCode_Click(object sender, EventArgs e)
