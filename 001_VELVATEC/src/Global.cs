@@ -280,6 +280,41 @@ namespace VELVATEC
 		/// <summary>The licence; its defaults hold while no registration was read.</summary>
 		public static RegInfo regInfo = new RegInfo();
 
+		/// <summary>The saved registration beside the exe, written by frmRegistration.</summary>
+		public static readonly string RegFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VELVATEC.reg");
+
+		/// <summary>
+		/// True only when the saved release code fits its registration code, the registration reads
+		/// back, it is for this PC where it allows only one, and it has not expired.
+		/// </summary>
+		public static bool IsSystemRegistry()
+		{
+			try
+			{
+				ReleaseInfo resInfo = new ReleaseInfo();
+				resInfo.EncryptRegisteredInfo = File.ReadAllText(RegFile);
+				if (!SysRegistry.GetRegisteredInfoFromEncryptCode(ref resInfo) || !SysRegistry.IsReleaseCode(resInfo.RegCode, resInfo.ReleaseCode))
+					return false;
+				RegInfo info = new RegInfo();
+				info.RegCode = resInfo.RegCode;
+				info.ReleaseCode = resInfo.ReleaseCode;
+				if (!SysRegistry.GetRegInfoFromRegistrationCode(ref info))
+					return false;
+				if (Convert.ToBoolean(info.AllowsOnlyOnePC) && !SysRegistry.IsPCHardwareCode(info.PCHardwareCode))
+					return false;
+				info.RegDate = Convert.ToDateTime(resInfo.RegisteredDate);
+				if (info.Status == RegInfo.RegStatus.Expiry)
+					return false;
+				regInfo = info;
+				CompanyName = info.CompanyName;
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
+
 		#endregion
 	}
 }
