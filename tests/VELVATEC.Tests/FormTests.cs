@@ -332,5 +332,68 @@ namespace VELVATEC.Tests
             Assert.Equal(2, leaf.ImageIndex);
             Assert.Equal(2, Ui.Get<ListView>(form, "listEntryRecord").Items.Count);
         }
+
+        [Fact]
+        public void SysParamFormSavesSettingsAndRefusesADatabaseItCannotOpen()
+        {
+            string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VELVATEC.ini");
+            string old = File.Exists(ini) ? File.ReadAllText(ini) : null;
+            try
+            {
+                SysParamForm form = Ui.Open(new SysParamForm());
+                Ui.Set(form, "txtDataBase", database + ".missing");
+                Assert.Equal(new[] { M("M084") }, Ui.Run(() => Ui.Click(form, "toolSave")));
+                Assert.Equal(database, Global.Database);
+                Assert.Equal(2, Ui.Get<TabControl>(form, "tabControl").SelectedIndex);
+
+                Ui.Set(form, "txtDataBase", database);
+                Ui.Get<RadioButton>(form, "radioDBMt").Checked = true;
+                Ui.Get<CheckBox>(form, "chkRetry").Checked = true;
+                Ui.Set(form, "txtRetryTime", "5");
+                Assert.Empty(Ui.Run(() => Ui.Click(form, "toolSave")));
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(new object[] { 1, true, 5, 6 }, new object[] { Global.RunMode, Global.ActRetry, Global.RetryTime, VELVATECComm.nRetry });
+                Assert.Contains("RetryTime=5", File.ReadAllLines(ini));
+            }
+            finally
+            {
+                Global.RunMode = 0;
+                Global.ActRetry = false;
+                Global.RetryTime = 3;
+                if (old == null)
+                    File.Delete(ini);
+                else
+                    File.WriteAllText(ini, old);
+            }
+        }
+
+        [Fact]
+        public void FrmResourceSavesAnEditedLang3Text()
+        {
+            string mdb = Path.Combine(Application.StartupPath, "resource.mdb");
+            string backup = Path.GetTempFileName();
+            File.Copy(mdb, backup, true);
+            try
+            {
+                frmResource form = Ui.Open(new frmResource());
+                ComboBox select = Ui.Get<ComboBox>(form, "cboSelectForm");
+                string title = LangLoader.LoadString("LinkSetForm", "$this");
+                select.Text = title;
+                Ui.Call(form, "cboSelectForm_SelectionChangeCommitted", null, EventArgs.Empty);
+                DataGridView grid = Ui.Get<DataGridView>(form, "dataGridResouce");
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("LinkSetForm", ((DataRowView)r.DataBoundItem)["FormName"]));
+                grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.Equals("label1")).Cells[2].Value = "Linie:";
+                Assert.Equal(new[] { M("M163") }, Ui.Run(() => Ui.Click(form, "Save")));
+                Assert.Equal(title, select.Text);
+
+                LangLoader.nLang = 3;
+                Assert.Equal("Linie:", LangLoader.LoadString("LinkSetForm", "label1"));
+            }
+            finally
+            {
+                File.Copy(backup, mdb, true);
+                File.Delete(backup);
+            }
+        }
     }
 }
