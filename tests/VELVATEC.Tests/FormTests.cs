@@ -395,5 +395,23 @@ namespace VELVATEC.Tests
                 File.Delete(backup);
             }
         }
+
+        [Fact]
+        public void SysUserSerachFormListsFiltersAndPicksUsers()
+        {
+            Global.db.AddUser("bob", "b0b");
+            Global.db.AddUser("carol", "c4rol");
+            SysUserSerachForm form = Ui.Open(new SysUserSerachForm());
+            DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView");
+            Func<string[]> users = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
+            Assert.Equal(new[] { "admin", "bob", "carol" }, users().OrderBy(u => u));
+            Ui.Set(form, "txtSearch", "ro");
+            Ui.Get<Button>(form, "btnSearch").PerformClick();
+            Assert.Equal(new[] { "carol" }, users());
+
+            System.Drawing.Rectangle row = grid.GetRowDisplayRectangle(0, false);
+            Ui.Call(form, "dataGridView_DoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, row.X + 20, row.Y + row.Height / 2, 0));
+            Assert.Equal(new[] { "carol", "c4rol" }, new[] { form.user_id, form.pwd });
+        }
     }
 }

@@ -45,7 +45,7 @@ namespace VELVATEC.form
 			DataSet ds = Global.db.GetUsers("%");
 			if(ds.Tables[0].Rows.Count > 0)
 			{
-				dataGridView.DataSource = ds;
+				dataGridView.DataSource = ds.Tables[0];	// the table itself: Mono clears DataMember when DataSource is set
 			}
 			dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			if(Global.RunMode != 0)
@@ -73,7 +73,7 @@ namespace VELVATEC.form
 		private void btnSearch_Click(object sender, System.EventArgs e)
 		{
 			DataSet ds = Global.db.GetUsers(txtSearch.Text);
-			dataGridView.DataSource = ds;
+			dataGridView.DataSource = ds.Tables[0];
 		}
 
 		/// <summary>
