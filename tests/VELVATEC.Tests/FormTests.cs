@@ -413,5 +413,52 @@ namespace VELVATEC.Tests
             Ui.Call(form, "dataGridView_DoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, row.X + 20, row.Y + row.Height / 2, 0));
             Assert.Equal(new[] { "carol", "c4rol" }, new[] { form.user_id, form.pwd });
         }
+
+        [Fact]
+        public void QueryEntryRecFormFiltersByCardAndDateRangeExportsAndPrintsTheRows()
+        {
+            Link(1);
+            foreach (string r in new[] { "111 E1 2026-12-10 08:00:00", "222 E2 2026-12-12 09:00:00", "111 E1 2026-12-14 10:00:00" })
+            {
+                string[] f = r.Split(' ');
+                Global.db.TransEntryRecordToDB(new EntryRecord { link_id = "L1", ctrl_id = 1, card_no = ulong.Parse(f[0]), emp_no = f[1],
+                    entry_time = DateTime.Parse(f[2] + " " + f[3]), entry_status = 1, reader_mark = 1 });
+            }
+            QueryEntryRecForm form = Ui.Open(new QueryEntryRecForm());
+            DevExpress.XtraGrid.Views.Grid.GridView view = Ui.Get<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridViewEntryrec");
+            Func<string[]> shown = () => Enumerable.Range(0, view.RowCount).Select(i => view.GetDataRow(i)["card_no"] + " " + ((DateTime)view.GetDataRow(i)["entry_dt"]).Day).ToArray();
+            Ui.Get<RadioButton>(form, "radioByCardno").Checked = true;
+            Ui.Set(form, "txtCardno", "111");
+            Ui.Click(form, "Query");
+            Assert.Equal(new[] { "111 10", "111 14" }, shown());
+
+            Ui.Set(form, "txtCardno", "");
+            Ui.Get<CheckBox>(form, "chkShowWithRange").Checked = true;
+            Ui.Get<DateTimePicker>(form, "dtStartDate").Value = new DateTime(2026, 12, 11);
+            Ui.Get<DateTimePicker>(form, "dtEndDate").Value = new DateTime(2026, 12, 14);
+            Ui.Get<DateTimePicker>(form, "dtEndTime").Value = new DateTime(2026, 12, 14, 9, 0, 0);
+            Ui.Click(form, "Query");
+            Assert.Equal(new[] { "222 12" }, shown());
+
+            string path = Path.GetTempFileName();
+            foreach (string ext in new[] { ".xls", ".txt" })
+            {
+                Ui.Run(() => Ui.Click(form, "Export"), fill: d => Ui.SaveAs(d, path + ext));
+                string[] lines = File.ReadAllLines(path + ext);
+                Assert.Single(lines, l => l.Contains("222"));
+                Assert.DoesNotContain(lines, l => l.Contains("111"));
+                File.Delete(path + ext);
+            }
+
+            Ui.Click(form, "toolPrint");
+            PrintGridForm print = Application.OpenForms.OfType<PrintGridForm>().Single();
+            Ui.Run(() => print.ExportDataToFile(), fill: d => Ui.SaveAs(d, path + ".txt"));
+            string printed = File.ReadAllText(path + ".txt");
+            Assert.Contains(M("M153"), printed);
+            Assert.Contains("222\tE2\t2026-12-12 09:00:00", printed);
+            Assert.DoesNotContain("111", printed);
+            File.Delete(path + ".txt");
+            File.Delete(path);
+        }
     }
 }

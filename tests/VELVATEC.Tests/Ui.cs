@@ -85,6 +85,16 @@ namespace VELVATEC.Tests
             Get<ToolStripButton>(form, button).PerformClick();
         }
 
+        /// <summary>Types path into Mono's save file dialog and presses Save.</summary>
+        public static void SaveAs(Form dialog, string path)
+        {
+            List<Control> controls = new List<Control>();
+            foreach (Control c in dialog.Controls)
+                controls.Add(c);
+            controls.FindLast(c => c.GetType() == typeof(ComboBox)).Text = path; // the file name box follows the file type box
+            ((Button)controls.Find(c => c is Button && c.Text == "Save")).PerformClick();
+        }
+
         /// <summary>Picks row in a search dialog, as a double-click on it does.</summary>
         public static void Pick(Form dialog, int row)
         {

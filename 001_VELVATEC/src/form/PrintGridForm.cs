@@ -29,6 +29,7 @@ namespace VELVATEC.form
 			title.Text = header;
 			title.SizeF = new SizeF(650, 30);
 			pageHeader.Controls.Add(title);
+			pageHeader.HeightF = 53;
 			float x = 0;
 			foreach (GridColumn col in view.VisibleColumns)
 			{
@@ -36,13 +37,12 @@ namespace VELVATEC.form
 				XRLabel caption = new XRLabel();
 				caption.Name = "cap" + col.Name;
 				caption.Text = col.Caption;
-				caption.LocationFloat = new PointFloat(x, 35);
+				caption.LocationFloat = new PointFloat(x, 30);
 				caption.SizeF = new SizeF(col.Width, 23);
 				pageHeader.Controls.Add(caption);
 				XRLabel field = new XRLabel();
 				field.Name = "fld" + col.Name;
 				field.Tag = col.Name;
-				field.LocationFloat = new PointFloat(x, 0);
 				field.SizeF = new SizeF(col.Width, 23);
 				detail.Controls.Add(field);
 				x += col.Width;
@@ -54,6 +54,7 @@ namespace VELVATEC.form
 					row[col.Name] = view.GetRowCellDisplayText(i, col);
 				dt.Rows.Add(row);
 			}
+			detail.HeightF = 23;
 			XtraReport rpt = new XtraReport();
 			rpt.Bands.AddRange(new Band[] { pageHeader, detail });
 			PrintDocumentName = name;
