@@ -185,17 +185,16 @@ namespace VELVATEC.Tests
             Assert.Equal(new[] { "L1 1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
             list.Items[0].Checked = true;
 
-            bool refused = false;
+            string[] refused = null;
             string[] messages = Ui.Run(() => Ui.Click(form, "Send"), fill: dialog =>
             {
                 Ui.Set(dialog, "txtUser", "admin");
                 Ui.Set(dialog, "txtPwd", "wrong");
-                Ui.Get<Button>(dialog, "btnOK").PerformClick();
-                refused = dialog.Visible;
+                refused = Ui.Run(() => Ui.Get<Button>(dialog, "btnOK").PerformClick()).ToArray();
                 Ui.Set(dialog, "txtPwd", "admin");
                 Ui.Get<Button>(dialog, "btnOK").PerformClick();
             }).ToArray();
-            Assert.True(refused);
+            Assert.Equal(new[] { M("Message.Login_Failed") }, refused);
             Assert.Equal(new[] { M("M114"), M("M017") }, messages);
             Assert.Equal(new[] { "card 1 2 1 7 222" }, DeviceLines().Where(l => l.StartsWith("card")));
             Assert.Contains(DeviceLines(), l => l.StartsWith("ctrl 1 2") && l.Contains("lock=7"));

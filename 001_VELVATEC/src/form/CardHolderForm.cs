@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using log4net;
 using log4net.Config;
 using VELVATEC;
-using VELVATEC.lib;
 using VELVATEC.lib.dll;
 using VELVATEC.lib.entity;
 using VELVATEC.lib.forms;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Resources;
-using VELVATEC.lib;
 using VELVATEC.lib.dll;
 using VELVATEC.lib.entity;
 using VELVATEC.lib.tools;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System;
 using VELVATEC.form;
-using VELVATEC.lib;
 using VELVATEC.lib.entity;
 using VELVATEC.lib.tools;
 using VELVATEC.lib.forms;
