@@ -246,5 +246,154 @@ namespace VELVATEC.Tests
             Assert.DoesNotContain(DeviceLines(), l => l.StartsWith("card 1 2") || l.StartsWith("tz 1 2"));
             Assert.Equal(1, Global.db.GetCardStatus(new CardHolder("L1", 1, "12345678", 0)));
         }
+
+        private static string[] Holders(string card_no)
+        {
+            return Global.db.GetCardHolderEx(card_no).Tables[0].Rows.Cast<DataRow>().Select(r => r["ctrl_id"] + " " + r["emp_no"] + " " + r["card_status"]).ToArray();
+        }
+
+        [Fact]
+        public void CardHolderFormAddsACardToTwoControllersEditsDeletesAndRefusesAnEmptyCardNumber()
+        {
+            Link(1, 2);
+            Global.db.AddCardHolder(new CardHolder("L1", 2, "999", "E9", 0, "", 0, 1));
+            CardHolderForm form = Ui.Open(new CardHolderForm());
+            ListView list = Ui.Get<ListView>(form, "listCtrller");
+            Ui.Click(form, "AddNew");
+            Ui.Get<RadioButton>(form, "radioIndiv").Checked = true;
+            Ui.Set(form, "txtEmpNo", "E1");
+            foreach (ListViewItem item in list.Items)
+                item.Checked = true;
+            Assert.Equal(new[] { M("M031") }, Ui.Run(() => Ui.Click(form, "Save")));
+            Ui.Set(form, "txtCardno", "12345678");
+            Ui.Run(() => Ui.Click(form, "Save"));
+            Assert.Equal(new[] { "1 E1 0", "2 E1 0" }, Holders("12345678"));
+
+            Ui.Click(form, "Undo");
+            int found = 0;
+            Ui.Run(() => Ui.Click(form, "Search"), fill: dialog =>
+            {
+                Ui.Set(dialog, "txtSearch", "345");
+                Ui.Get<Button>(dialog, "btnSearch").PerformClick();
+                found = Ui.Get<DataGridView>(dialog, "dataGridView").Rows.Count;
+                Ui.Pick(dialog, 0);
+            });
+            Assert.Equal(1, found);
+            Assert.Equal("E1", Ui.Get<TextBox>(form, "txtEmpNo").Text);
+            Ui.Click(form, "Edit");
+            list.Items[1].Checked = false;
+            Ui.Run(() => Ui.Click(form, "Save"));
+            Assert.Equal(new[] { "1 E1 0" }, Holders("12345678"));
+
+            Ui.Run(() => Ui.Click(form, "Delete"));
+            Assert.Empty(Holders("12345678"));
+            Assert.Single(Holders("999"));
+        }
+
+        [Fact]
+        public void QueryCardFormReportsHeldAndMissingCards()
+        {
+            Link(1);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1", "card 1 1 1 7 111" });
+            Global.db.AddCardHolder(new CardHolder("L1", 1, "111", "E1", 1, "", 0, 7));
+            Global.db.AddCardHolder(new CardHolder("L1", 1, "222", "E2", 1, "", 0, 8));
+            QueryCardForm form = Ui.Open(new QueryCardForm());
+            Ui.Call(form, "tvLink_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(Leaf(form, 1), MouseButtons.Left, 1, 0, 0));
+            Assert.Equal(new[] { M("M143") }, Ui.Run(() => Ui.Click(form, "Send")));
+            ListView list = Ui.Get<ListView>(form, "listCard");
+            Assert.Equal(new[] { "111 7 " + M("M144"), "222  " + M("M145") },
+                list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[3].Text + " " + i.SubItems[4].Text));
+            Assert.Equal(new[] { System.Drawing.Color.Black, System.Drawing.Color.Red }, list.Items.Cast<ListViewItem>().Select(i => i.ForeColor));
+        }
+
+        private static string[] Rows(DataSet ds, params string[] columns)
+        {
+            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join(" ", columns.Select(c => r[c] is DateTime ? ((DateTime)r[c]).ToString("yyyy-MM-dd HH:mm:ss") : r[c].ToString()))).ToArray();
+        }
+
+        [Fact]
+        public void UploadDataFormStoresPresentedCardsAndEventsInTheDatabase()
+        {
+            Link(1);
+            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1", "card 1 1 1 7 12345678", "present 1 1 12345678 1", "present 1 1 999 2",
+                "record 1 1 1 2026-12-14 08:30:00 1 1 0 0" });
+            Global.db.AddCardHolder(new CardHolder("L1", 1, "12345678", "E1", 1, "", 0, 7));
+            UploadDataForm form = Ui.Open(new UploadDataForm());
+            TreeNode leaf = Leaf(form, 1);
+            leaf.Checked = true;
+            Timer stop = new Timer { Interval = 1000 };
+            stop.Tick += delegate { Ui.Click(form, "Stop"); };
+            stop.Start();
+            Ui.Click(form, "Upload");
+            stop.Dispose();
+
+            Assert.Equal(new[] { "12345678 E1 1 L1 1", "999  2 L1 1" }, Rows(Global.db.GetEntryRec("Asc", "card_no", "", ""), "card_no", "emp_no", "io_status", "link_id", "ctrl_id"));
+            Assert.Equal(new[] { "1 L1 1 2026-12-14 08:30:00" }, Rows(Global.db.GetEvent("", ""), "event_code", "link_id", "ctrl_id", "occur_time"));
+            Assert.Equal(2, leaf.ImageIndex);
+            Assert.Equal(2, Ui.Get<ListView>(form, "listEntryRecord").Items.Count);
+        }
+
+        [Fact]
+        public void SysParamFormSavesSettingsAndRefusesADatabaseItCannotOpen()
+        {
+            string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VELVATEC.ini");
+            string old = File.Exists(ini) ? File.ReadAllText(ini) : null;
+            try
+            {
+                SysParamForm form = Ui.Open(new SysParamForm());
+                Ui.Set(form, "txtDataBase", database + ".missing");
+                Assert.Equal(new[] { M("M084") }, Ui.Run(() => Ui.Click(form, "toolSave")));
+                Assert.Equal(database, Global.Database);
+                Assert.Equal(2, Ui.Get<TabControl>(form, "tabControl").SelectedIndex);
+
+                Ui.Set(form, "txtDataBase", database);
+                Ui.Get<RadioButton>(form, "radioDBMt").Checked = true;
+                Ui.Get<CheckBox>(form, "chkRetry").Checked = true;
+                Ui.Set(form, "txtRetryTime", "5");
+                Assert.Empty(Ui.Run(() => Ui.Click(form, "toolSave")));
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(new object[] { 1, true, 5, 6 }, new object[] { Global.RunMode, Global.ActRetry, Global.RetryTime, VELVATECComm.nRetry });
+                Assert.Contains("RetryTime=5", File.ReadAllLines(ini));
+            }
+            finally
+            {
+                Global.RunMode = 0;
+                Global.ActRetry = false;
+                Global.RetryTime = 3;
+                if (old == null)
+                    File.Delete(ini);
+                else
+                    File.WriteAllText(ini, old);
+            }
+        }
+
+        [Fact]
+        public void FrmResourceSavesAnEditedLang3Text()
+        {
+            string mdb = Path.Combine(Application.StartupPath, "resource.mdb");
+            string backup = Path.GetTempFileName();
+            File.Copy(mdb, backup, true);
+            try
+            {
+                frmResource form = Ui.Open(new frmResource());
+                ComboBox select = Ui.Get<ComboBox>(form, "cboSelectForm");
+                string title = LangLoader.LoadString("LinkSetForm", "$this");
+                select.Text = title;
+                Ui.Call(form, "cboSelectForm_SelectionChangeCommitted", null, EventArgs.Empty);
+                DataGridView grid = Ui.Get<DataGridView>(form, "dataGridResouce");
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("LinkSetForm", ((DataRowView)r.DataBoundItem)["FormName"]));
+                grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.Equals("label1")).Cells[2].Value = "Linie:";
+                Assert.Equal(new[] { M("M163") }, Ui.Run(() => Ui.Click(form, "Save")));
+                Assert.Equal(title, select.Text);
+
+                LangLoader.nLang = 3;
+                Assert.Equal("Linie:", LangLoader.LoadString("LinkSetForm", "label1"));
+            }
+            finally
+            {
+                File.Copy(backup, mdb, true);
+                File.Delete(backup);
+            }
+        }
     }
 }
