@@ -8,6 +8,7 @@ using Xunit;
 using VELVATEC.form;
 using VELVATEC.lib.entity;
 using VELVATEC.lib.tools;
+using DevExpress.XtraPrinting.Control;
 
 namespace VELVATEC.Tests
 {
@@ -57,7 +58,8 @@ namespace VELVATEC.Tests
 					foreach (DataGridViewColumn col in ((DataGridView)c).Columns)
 						if (col.Visible && col.HeaderText == "")
 							blanks.Add(form + "." + c.Name + "." + col.Index);
-				Blanks(c, form, blanks);
+				if (!(c is MdiClient))
+					Blanks(c, form, blanks);
 			}
 		}
 
@@ -74,18 +76,38 @@ namespace VELVATEC.Tests
 
 		/// <summary>
 		/// Every window the program opens, in English: the main window with each form and report its menu
-		/// opens, the entry-record print preview, the start chain and the dialogs the forms show.
+		/// opens, the entry-record print preview, the start chain and the dialogs the forms show; and the
+		/// captions of each report.
 		/// </summary>
 		[Fact]
 		public void EveryFormOpensInEnglishWithNoBlankCaption()
 		{
 			Assert.True(Global.db.AddLink(new CommLink("1", "Gate", 1, false, false)));
 			Assert.True(Global.db.AddCtrller(new Controller("1", 1, "Door")));
+			// a record and an event, so that each report prints its every band
+			EntryRecord rec = new EntryRecord(12345678, 1, 1, 1, new DateTime(2026, 1, 2, 8, 30, 0));
+			rec.link_id = "1";
+			rec.ctrl_id = 1;
+			rec.emp_no = "E1";
+			Assert.True(Global.db.TransEntryRecordToDB(rec));
+			VELVATECEvent evt = new VELVATECEvent(1, new DateTime(2026, 1, 2, 9, 0, 0));
+			evt.link_id = "1";
+			evt.ctrl_id = 1;
+			Assert.True(Global.db.TransEventToDB(evt));
 			List<string> blanks = new List<string>();
 			List<string> messages = Ui.Run(delegate
 			{
-				foreach (Form f in new Form[] { new LinkSetForm(), new ScanCtrlForm(), new CtrlInfoForm(), new ResetCtrlForm(), new SetCtrlPwdForm(), new SendParamForm(), new CardHolderForm(), new QueryCardForm(), new UploadDataForm(), new SysParamForm(), new frmResource(), new SysUserSerachForm(), new AddCtrlForm("1") })
-					Ui.Open(f);
+				MDIParMain main = Ui.Open(new MDIParMain());
+				List<ToolStripItem> items = new List<ToolStripItem>();
+				foreach (ToolStripMenuItem menu in main.MainMenuStrip.Items)
+					foreach (ToolStripItem item in menu.DropDownItems)
+						if (item.Name != "mnuExit")
+							items.Add(item);
+				foreach (ToolStripItem item in items)
+					item.PerformClick();
+				foreach (Form child in main.MdiChildren)
+					if (child is QueryEntryRecForm)
+						Ui.Click(child, "toolPrint");
 				foreach (Form f in new Form[] { new LoginForm(), new frmRegistration(), new SetupWizard(), new LinkSearchForm(),
 					new CtrlSearchForm(), new CardHolderSearchForm(), new ConfirmForm() })
 					Ui.Open(f);
@@ -95,10 +117,20 @@ namespace VELVATEC.Tests
 					if (f.Text == "")
 						blanks.Add(f.GetType().Name + ".$this");
 					Blanks(f, f.GetType().Name, blanks);
+					if (f is PrintDocumentsForm)
+					{
+						// a report caption without its row keeps the designer's name for it
+						string path = Path.GetTempFileName();
+						Ui.Get<PrintControl>(f, "printView").PrintingSystem.ExportToText(path);
+						foreach (Match m in Regex.Matches(File.ReadAllText(path), @"\blab\w+"))
+							blanks.Add(((PrintDocumentsForm)f).PrintDocumentName + "." + m.Value);
+						File.Delete(path);
+					}
 				}
 			});
 			Assert.Empty(messages);
 			Assert.Empty(blanks);
+			Assert.Equal("Entry Records", Application.OpenForms["QueryEntryRecForm"].Text);
 		}
 
 		/// <summary>Each id the code hands to LoadString, and each status and event code the device stand-in sends.</summary>
