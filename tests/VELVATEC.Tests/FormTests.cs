@@ -110,9 +110,10 @@ namespace VELVATEC.Tests
             Ui.Click(form, "AddNew");
             Ui.Set(form, "txtLinkID", "L1");
             Ui.Set(form, "txtComPort", "1");
+            Ui.Set(form, "txtComPort", "256"); // refused: ports are 1 to 255
             Ui.Set(form, "txtLinkDesc", "Gate");
             Assert.Equal(new[] { M("M056") }, Ui.Run(() => Ui.Click(form, "Save"))); // COM1 opened
-            Assert.Equal("Gate", Global.db.GetLink("L1").link_desc);
+            Assert.Equal("Gate 1", Global.db.GetLink("L1").link_desc + " " + Global.db.GetLink("L1").com_port);
 
             Ui.Click(form, "AddNew");
             Ui.Set(form, "txtLinkID", "L2");
