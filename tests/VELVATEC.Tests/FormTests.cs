@@ -181,9 +181,13 @@ namespace VELVATEC.Tests
             Link(1, 2);
             File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1 lock=7", "ctrl 1 2 lock=7", "card 1 1 1 7 111", "card 1 2 1 7 222" });
             ResetCtrlForm form = Ui.Open(new ResetCtrlForm());
-            Leaf(form, 1).Checked = true;
             ListView list = Ui.Get<ListView>(form, "listCtrller");
-            Assert.Equal(new[] { "L1 1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+            Func<string[]> listed = () => list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).ToArray();
+            Leaf(form, 1).Parent.Checked = true;
+            Assert.Equal(new[] { "L1 1", "L1 2" }, listed());
+            Leaf(form, 2).Checked = false;
+            Assert.Equal(new[] { "L1 1" }, listed());
+            Assert.False(Leaf(form, 1).Parent.Checked);
             list.Items[0].Checked = true;
 
             string[] refused = null;
