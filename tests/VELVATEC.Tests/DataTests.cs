@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Windows.Forms;
 using Xunit;
 using VELVATEC.lib.entity;
 using VELVATEC.res;
@@ -9,27 +8,8 @@ using VELVATEC.res;
 namespace VELVATEC.Tests
 {
 	/// <summary>The data jobs through Global.db, each on a fresh copy of the database template GEM_DB.dat.</summary>
-	public class DataTests : IDisposable
+	public class DataTests : FreshSetting
 	{
-		private static readonly string Template = Path.Combine(Application.StartupPath, "GEM_DB.dat");
-		private readonly string file = Path.GetTempFileName();
-		private readonly string oldDatabase = Global.Database;
-
-		public DataTests()
-		{
-			File.Copy(Template, file, true);
-			Global.Database = file;
-			Global.db.Setup(0, "", file, "", "");
-			Assert.True(Global.db.Open());
-		}
-
-		public void Dispose()
-		{
-			Global.db.Close();
-			Global.Database = oldDatabase;
-			Global.db.Setup(0, "", oldDatabase, "", "");
-			File.Delete(file);
-		}
 
 		[Fact]
 		public void LinksAreAddedCheckedForTheirPortUpdatedAndDeleted()
@@ -169,31 +149,15 @@ namespace VELVATEC.Tests
 		[Fact]
 		public void SavedSettingsAreReadAtTheNextStart()
 		{
-			string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VELVATEC.ini");
-			string old = File.Exists(ini) ? File.ReadAllText(ini) : null;
 			Global.Pwd = "pw";
 			Global.nLanguage = 1;
 			Global.ActRetry = true;
 			Global.RetryTime = 4;
-			try
-			{
-				Global.SaveSetting();
-				AppDomain start = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
-				start.DoCallBack(ReadSettings);
-				Assert.Equal(file + "|pw|1|True|4|5", start.GetData("settings"));
-				AppDomain.Unload(start);
-			}
-			finally
-			{
-				Global.Pwd = "";
-				Global.nLanguage = 2;
-				Global.ActRetry = false;
-				Global.RetryTime = 3;
-				if (old == null)
-					File.Delete(ini);
-				else
-					File.WriteAllText(ini, old);
-			}
+			Global.SaveSetting();
+			AppDomain start = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
+			start.DoCallBack(ReadSettings);
+			Assert.Equal(database + "|pw|1|True|4|5", start.GetData("settings"));
+			AppDomain.Unload(start);
 		}
 
 		private static void ReadSettings()
@@ -205,7 +169,7 @@ namespace VELVATEC.Tests
 		[Fact]
 		public void ANewDatabaseWithAPasswordOpensWithThatPasswordOnly()
 		{
-			string dest = file + ".mdb";
+			string dest = database + ".mdb";
 			try
 			{
 				Global.CompactAccessDB(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", Template), dest, "k3y");

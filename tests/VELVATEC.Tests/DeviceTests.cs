@@ -11,26 +11,22 @@ namespace VELVATEC.Tests
 	/// The controller jobs through VELVATECComm and Global, against the 8030.dll stand-in and a controllers
 	/// file of each test's own.
 	/// </summary>
-	public class DeviceTests : IDisposable
+	public class DeviceTests : FreshSetting
 	{
-		private readonly string file = Path.GetTempFileName();
-
 		public DeviceTests()
 		{
-			Environment.SetEnvironmentVariable("VELVATEC_8030_FILE", file);
-			VELVATECComm.nRetry = 1;
 			VELVATECComm.StartTransaction();
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
 			VELVATECComm.EndTransaction();
-			File.Delete(file);
+			base.Dispose();
 		}
 
 		private void Controllers(params string[] lines)
 		{
-			File.WriteAllLines(file, lines);
+			File.WriteAllLines(device, lines);
 			VELVATECComm.com_port = 1;
 		}
 
@@ -72,7 +68,7 @@ namespace VELVATEC.Tests
 			Assert.True(VELVATECComm.SetTimeZoneEn(ctrl));
 			Assert.True(VELVATECComm.SetTimeZone(new VELVATEC.lib.entity.TimeZone("L1", 1, 2, 1, "830", "1730")));
 
-			Assert.Contains("ctrl 1 1 clock=0 syspwd=0 mode=2 lock=7 gpwd=4321 ajar=0 abnormal=1 ajartime=30 tzpwd=1 tzlock=0 tzalarm=1", File.ReadAllText(file));
+			Assert.Contains("ctrl 1 1 clock=0 syspwd=0 mode=2 lock=7 gpwd=4321 ajar=0 abnormal=1 ajartime=30 tzpwd=1 tzlock=0 tzalarm=1", File.ReadAllText(device));
 			Assert.Equal(2, VELVATECComm.ReqCardPwdOpMode(1));
 			Assert.Equal(7, VELVATECComm.ReqLockOpenTime(1));
 			Assert.Equal(4321, VELVATECComm.ReqGlobalPwd(1));
@@ -170,7 +166,7 @@ namespace VELVATEC.Tests
 			Assert.Equal(3, VELVATECComm.ReqLockOpenTime(1));
 			Assert.Equal(0, VELVATECComm.ReqGlobalPwd(1));
 			Assert.False(VELVATECComm.ReqTimeZoneEn(1).PwdEn);
-			Assert.DoesNotContain("tz 1 1", File.ReadAllText(file));
+			Assert.DoesNotContain("tz 1 1", File.ReadAllText(device));
 			Assert.True(VELVATECComm.ChangeSysPwd(1, 55, 56));
 		}
 
@@ -178,14 +174,14 @@ namespace VELVATEC.Tests
 		public void NothingIsSentWithNoRetries()
 		{
 			Controllers("port 1", "ctrl 1 1", "present 1 1 1001");
-			string before = File.ReadAllText(file);
+			string before = File.ReadAllText(device);
 			VELVATECComm.nRetry = 0;
 
 			Assert.False(VELVATECComm.SetLockOpenTime(new Controller("L1", 1, "", 0, 0, 0, 0, 0, 9)));
 			Assert.False(VELVATECComm.ScanCtrl(1));
 			Assert.Null(VELVATECComm.GetRecord(1));
 
-			Assert.Equal(before, File.ReadAllText(file));
+			Assert.Equal(before, File.ReadAllText(device));
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -12,40 +11,9 @@ using VELVATEC.lib.tools;
 
 namespace VELVATEC.Tests
 {
-    /// <summary>
-    /// The function forms driven as a user drives them, each test on a fresh copy of GEM_DB.dat, a
-    /// controllers file of its own for the 8030.dll stand-in and the English language texts.
-    /// </summary>
-    public class FormTests : IDisposable
+    /// <summary>The function forms driven as a user drives them.</summary>
+    public class FormTests : FreshSetting
     {
-        private static readonly string Template = Path.Combine(Application.StartupPath, "GEM_DB.dat");
-        private readonly string database = Path.GetTempFileName();
-        private readonly string device = Path.GetTempFileName();
-        private readonly string oldDatabase = Global.Database;
-
-        public FormTests()
-        {
-            File.Copy(Template, database, true);
-            Global.Database = database;
-            Global.db.Setup(0, "", database, "", "");
-            Assert.True(Global.db.Open());
-            Environment.SetEnvironmentVariable("VELVATEC_8030_FILE", device);
-            File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1", "ctrl 1 2" });
-            VELVATECComm.nRetry = 1;
-            LangLoader.nLang = 2;
-        }
-
-        public void Dispose()
-        {
-            foreach (Form f in new ArrayList(Application.OpenForms))
-                f.Dispose();
-            Global.db.Close();
-            Global.Database = oldDatabase;
-            Global.db.Setup(0, "", oldDatabase, "", "");
-            File.Delete(database);
-            File.Delete(device);
-        }
-
         private static string M(string id)
         {
             return LangLoader.LoadString(id);
@@ -340,35 +308,20 @@ namespace VELVATEC.Tests
         [Fact]
         public void SysParamFormSavesSettingsAndRefusesADatabaseItCannotOpen()
         {
-            string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VELVATEC.ini");
-            string old = File.Exists(ini) ? File.ReadAllText(ini) : null;
-            try
-            {
-                SysParamForm form = Ui.Open(new SysParamForm());
-                Ui.Set(form, "txtDataBase", database + ".missing");
-                Assert.Equal(new[] { M("M084") }, Ui.Run(() => Ui.Click(form, "toolSave")));
-                Assert.Equal(database, Global.Database);
-                Assert.Equal(2, Ui.Get<TabControl>(form, "tabControl").SelectedIndex);
+            SysParamForm form = Ui.Open(new SysParamForm());
+            Ui.Set(form, "txtDataBase", database + ".missing");
+            Assert.Equal(new[] { M("M084") }, Ui.Run(() => Ui.Click(form, "toolSave")));
+            Assert.Equal(database, Global.Database);
+            Assert.Equal(2, Ui.Get<TabControl>(form, "tabControl").SelectedIndex);
 
-                Ui.Set(form, "txtDataBase", database);
-                Ui.Get<RadioButton>(form, "radioDBMt").Checked = true;
-                Ui.Get<CheckBox>(form, "chkRetry").Checked = true;
-                Ui.Set(form, "txtRetryTime", "5");
-                Assert.Empty(Ui.Run(() => Ui.Click(form, "toolSave")));
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-                Assert.Equal(new object[] { 1, true, 5, 6 }, new object[] { Global.RunMode, Global.ActRetry, Global.RetryTime, VELVATECComm.nRetry });
-                Assert.Contains("RetryTime=5", File.ReadAllLines(ini));
-            }
-            finally
-            {
-                Global.RunMode = 0;
-                Global.ActRetry = false;
-                Global.RetryTime = 3;
-                if (old == null)
-                    File.Delete(ini);
-                else
-                    File.WriteAllText(ini, old);
-            }
+            Ui.Set(form, "txtDataBase", database);
+            Ui.Get<RadioButton>(form, "radioDBMt").Checked = true;
+            Ui.Get<CheckBox>(form, "chkRetry").Checked = true;
+            Ui.Set(form, "txtRetryTime", "5");
+            Assert.Empty(Ui.Run(() => Ui.Click(form, "toolSave")));
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal(new object[] { 1, true, 5, 6 }, new object[] { Global.RunMode, Global.ActRetry, Global.RetryTime, VELVATECComm.nRetry });
+            Assert.Contains("RetryTime=5", File.ReadAllLines(Ini));
         }
 
         [Fact]

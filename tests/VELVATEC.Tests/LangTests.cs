@@ -13,34 +13,10 @@ using DevExpress.XtraPrinting.Control;
 namespace VELVATEC.Tests
 {
 	/// <summary>The texts of resource.mdb as LangLoader writes them over the forms and into the messages.</summary>
-	public class LangTests : IDisposable
+	public class LangTests : FreshSetting
 	{
 		/// <summary>Labels the forms fill from data: blank until a link or controller is picked.</summary>
 		private static readonly string[] DataLabels = { "labLinkID", "labCtrlID", "labPort", "labPortStatus" };
-		private readonly string file = Path.GetTempFileName();
-		private readonly string oldDatabase = Global.Database;
-
-		public LangTests()
-		{
-			File.Copy(Path.Combine(Application.StartupPath, "GEM_DB.dat"), file, true);
-			Global.Database = file;
-			Global.db.Setup(0, "", file, "", "");
-			Assert.True(Global.db.Open());
-			Global.nLanguage = 2;
-			LangLoader.nLang = 2;
-		}
-
-		public void Dispose()
-		{
-			foreach (Form f in new ArrayList(Application.OpenForms))
-				f.Dispose();
-			Global.db.Close();
-			Global.Database = oldDatabase;
-			Global.nLanguage = 2;
-			Global.SaveSetting();
-			LangLoader.nLang = 2;
-			File.Delete(file);
-		}
 
 		private static void Blanks(Control parent, string form, List<string> blanks)
 		{

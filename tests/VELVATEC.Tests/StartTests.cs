@@ -12,16 +12,10 @@ namespace VELVATEC.Tests
 {
     /// <summary>
     /// The start chain as Program runs it (setup wizard, licence, login) and the main window's menu
-    /// and reports, in the forms' test setting: a fresh database, the device stand-in, English texts.
+    /// and reports.
     /// </summary>
-    public class StartTests : IDisposable
+    public class StartTests : FreshSetting
     {
-        private readonly FormTests setting = new FormTests();
-
-        public void Dispose()
-        {
-            setting.Dispose();
-        }
 
         /// <summary>Fills in Mono's save dialog with path and saves.</summary>
         private static Action<Form> SaveAs(string path)
@@ -51,9 +45,8 @@ namespace VELVATEC.Tests
         [Fact]
         public void FirstRunWizardMakesADatabaseFromTheTemplateSavesTheSettingsAndProgramOpensIt()
         {
-            string ini = Path.Combine(Application.StartupPath, "VELVATEC.ini");
             string newDb = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mdb");
-            File.Delete(ini);
+            File.Delete(Ini);
             Global.Database = "";
             Global.db.Close();
             try
@@ -67,8 +60,8 @@ namespace VELVATEC.Tests
                 Ui.Click(wizard, "toolSave");
                 Assert.Equal(DialogResult.OK, wizard.DialogResult);
 
-                Assert.Contains("Database=" + newDb, File.ReadAllLines(ini));
-                Assert.Contains("Pwd=s3cret", File.ReadAllLines(ini));
+                Assert.Contains("Database=" + newDb, File.ReadAllLines(Ini));
+                Assert.Contains("Pwd=s3cret", File.ReadAllLines(Ini));
                 // Program's next steps: the database opens, and it is a copy of the template
                 Assert.True(Global.db.Open());
                 Assert.NotNull(Global.db.GetUser("admin", "admin"));
@@ -80,7 +73,6 @@ namespace VELVATEC.Tests
             }
             finally
             {
-                File.Delete(ini);
                 File.Delete(newDb);
             }
         }
