@@ -17,17 +17,6 @@ namespace VELVATEC.Tests
     public class StartTests : FreshSetting
     {
 
-        /// <summary>Fills in Mono's save dialog with path and saves.</summary>
-        private static Action<Form> SaveAs(string path)
-        {
-            return dialog =>
-            {
-                object owner = Ui.Get<object>(dialog, "owner");
-                Ui.Get<ComboBox>(owner, "fileNameComboBox").Text = path;
-                Ui.Get<Button>(owner, "openSaveButton").PerformClick();
-            };
-        }
-
         private static ToolStripMenuItem Item(MDIParMain main, string name)
         {
             return (ToolStripMenuItem)Ui.Get<MenuStrip>(main, "menuStrip").Items.Cast<ToolStripMenuItem>()
@@ -55,7 +44,7 @@ namespace VELVATEC.Tests
                 Assert.Equal("DataBase", Ui.Get<TabControl>(wizard, "tabControl").SelectedTab.Name);
                 Ui.Set(wizard, "txtPwd", "s3cret");
                 // "make a new database?" Yes, then the save dialog names it
-                Ui.Run(() => Ui.Get<Button>(wizard, "BtnSelFile").PerformClick(), DialogResult.Yes, SaveAs(newDb));
+                Ui.Run(() => Ui.Get<Button>(wizard, "BtnSelFile").PerformClick(), DialogResult.Yes, d => Ui.SaveAs(d, newDb));
                 Assert.Equal(newDb, Ui.Get<TextBox>(wizard, "txtDataBase").Text);
                 Ui.Click(wizard, "toolSave");
                 Assert.Equal(DialogResult.OK, wizard.DialogResult);
@@ -150,7 +139,7 @@ namespace VELVATEC.Tests
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
             PrintDocumentsForm form = (PrintDocumentsForm)Open(main, item);
-            Ui.Run(() => form.ExportDataToFile(), DialogResult.Yes, SaveAs(path));
+            Ui.Run(() => form.ExportDataToFile(), fill: d => Ui.SaveAs(d, path));
             try
             {
                 return File.ReadAllLines(path);
