@@ -1,7 +1,7 @@
 /*
  * Stand-in for 8030.dll, the vendor's serial-port DLL, and for the door controllers on the COM ports.
  * Built into lib8030.so beside VELVATEC.exe; Mono loads it for [DllImport("8030.dll")] in VELVATECComm.
- * Exports the 26 functions VELVATECComm declares (cdecl, its layouts, bool as a 4-byte int) and answers
+ * Exports the 25 functions VELVATECComm calls (cdecl, its layouts, bool as a 4-byte int) and answers
  * with its status letters. What the controllers are and hold lives in one text file, read and written
  * on every call: $VELVATEC_8030_FILE, or 8030.txt beside this library. README.md describes its lines.
  */
@@ -57,12 +57,17 @@ static struct Item *add(char kind, int port, int id, int type, int slot)
 	return it;
 }
 
+/* Whether an item is of that kind and held by that controller. */
+static int held(struct Item *it, char kind, struct Ctrl *c)
+{
+	return it->kind == kind && it->port == c->port && it->id == c->id;
+}
+
 /* The first item of a kind and type held by a controller, with that slot when bySlot, else that value. */
 static struct Item *get(char kind, struct Ctrl *c, int type, int slot, u64 value, int bySlot)
 {
 	for (int i = 0; i < nitem; i++)
-		if (items[i].kind == kind && items[i].port == c->port && items[i].id == c->id && items[i].type == type
-			&& (bySlot ? items[i].slot == slot : items[i].value == value))
+		if (held(&items[i], kind, c) && items[i].type == type && (bySlot ? items[i].slot == slot : items[i].value == value))
 			return &items[i];
 	return NULL;
 }
@@ -71,7 +76,7 @@ static struct Item *get(char kind, struct Ctrl *c, int type, int slot, u64 value
 static void drop(char kind, struct Ctrl *c, int type)
 {
 	for (int i = 0; i < nitem; i++)
-		if (items[i].kind == kind && items[i].port == c->port && items[i].id == c->id && (type < 0 || items[i].type == type))
+		if (held(&items[i], kind, c) && (type < 0 || items[i].type == type))
 			items[i].kind = 0;
 }
 
@@ -79,7 +84,7 @@ static int count(char kind, struct Ctrl *c, int type)
 {
 	int n = 0;
 	for (int i = 0; i < nitem; i++)
-		n += items[i].kind == kind && items[i].port == c->port && items[i].id == c->id && items[i].type == type;
+		n += held(&items[i], kind, c) && items[i].type == type;
 	return n;
 }
 
@@ -274,16 +279,6 @@ u16 SetTimeZone(CommData *cd, u8 tz_name, u8 tz_index, TimeZone *start, TimeZone
 	return done(S);
 }
 
-u16 ReqTimeZone(CommData *cd, u8 tz_name, u8 tz_index, TimeZone *start, TimeZone *end)
-{
-	struct Item *it;
-	CTRL;
-	it = get('t', c, tz_name, tz_index, 0, 1);
-	snprintf(start->t, sizeof start->t, "%04d", it ? it->start : 0);
-	snprintf(end->t, sizeof end->t, "%04d", it ? it->end : 0);
-	return done(S);
-}
-
 u16 SetTimeZoneEn(CommData *cd, int pwd_en, int lock_en, int alarm_en)
 {
 	CTRL;
@@ -377,8 +372,7 @@ u16 GetRecord(CommData *cd, u8 *type, Record *rec)
 	*type = 0;
 	for (int i = 0; i < nitem; i++) {
 		struct Item *it = &items[i];
-		if (it->kind != 'r' || it->port != c->port || it->id != c->id
-			|| sscanf(it->when, "%d-%d-%d %d:%d:%d", &y, &mo, &d, &h, &mi, &s) != 6)
+		if (!held(it, 'r', c) || sscanf(it->when, "%d-%d-%d %d:%d:%d", &y, &mo, &d, &h, &mi, &s) != 6)
 			continue;
 		*type = it->type;
 		*rec = (Record){ y - 2000, mo, d, h, mi, s, it->code, it->reader, it->slot, it->value };
