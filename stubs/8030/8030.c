@@ -1,7 +1,7 @@
 /*
  * Stand-in for 8030.dll, the vendor's serial-port DLL, and for the door controllers on the COM ports.
  * Built into lib8030.so beside VELVATEC.exe; Mono loads it for [DllImport("8030.dll")] in VELVATECComm.
- * Exports the 25 functions VELVATECComm calls (cdecl, its layouts, bool as a 4-byte int) and answers
+ * Exports the 26 functions VELVATECComm declares (cdecl, its layouts, bool as a 4-byte int) and answers
  * with its status letters. What the controllers are and hold lives in one text file, read and written
  * on every call: $VELVATEC_8030_FILE, or 8030.txt beside this library. README.md describes its lines.
  */
@@ -276,6 +276,16 @@ u16 SetTimeZone(CommData *cd, u8 tz_name, u8 tz_index, TimeZone *start, TimeZone
 		it = add('t', c->port, c->id, tz_name, tz_index);
 	it->start = atoi(start->t);
 	it->end = atoi(end->t);
+	return done(S);
+}
+
+u16 ReqTimeZone(CommData *cd, u8 tz_name, u8 tz_index, TimeZone *start, TimeZone *end)
+{
+	struct Item *it;
+	CTRL;
+	it = get('t', c, tz_name, tz_index, 0, 1);
+	snprintf(start->t, sizeof start->t, "%04d", it ? it->start : 0);
+	snprintf(end->t, sizeof end->t, "%04d", it ? it->end : 0);
 	return done(S);
 }
 

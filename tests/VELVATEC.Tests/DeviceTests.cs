@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using Xunit;
 using VELVATEC.lib.dll;
 using VELVATEC.lib.entity;
@@ -27,6 +28,14 @@ namespace VELVATEC.Tests
 		{
 			File.WriteAllLines(device, lines);
 			VELVATECComm.com_port = 1;
+		}
+
+		private static VELVATECComm.CommData Comm(int ctrl_id)
+		{
+			VELVATECComm.CommData comm = new VELVATECComm.CommData();
+			comm.port = Encoding.ASCII.GetBytes("001\0");
+			comm.reader_id = Encoding.ASCII.GetBytes(ctrl_id.ToString("000") + "\0");
+			return comm;
 		}
 
 		private static void AssertNear(DateTime expected, DateTime actual)
@@ -71,7 +80,11 @@ namespace VELVATEC.Tests
 			Assert.True(tz.PwdEn);
 			Assert.False(tz.LockEn);
 			Assert.True(tz.AlarmEn);
-			Assert.Contains("tz 1 1 2 1 0830 1730", File.ReadAllLines(device));
+			VELVATECComm.CommData comm = Comm(1);
+			VELVATECComm.TimeZone start = new VELVATECComm.TimeZone(), end = new VELVATECComm.TimeZone();
+			Assert.Equal(VELVATECComm.SUCCESS, VELVATECComm.ReqTimeZone(ref comm, 2, 1, ref start, ref end));
+			Assert.Equal("0830\0", Encoding.ASCII.GetString(start.ucTime));
+			Assert.Equal("1730\0", Encoding.ASCII.GetString(end.ucTime));
 
 			Assert.False(Global.SendBasParam(null));
 			Assert.False(Global.SendBasParam(new Controller("L1", 2, "")));
