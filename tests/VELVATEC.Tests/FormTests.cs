@@ -456,6 +456,8 @@ namespace VELVATEC.Tests
 
             Ui.Click(form, "toolPrint");
             PrintGridForm print = Application.OpenForms.OfType<PrintGridForm>().Single();
+            var bands = Ui.Get<DevExpress.XtraReports.UI.XtraReport>(print, "fReport").Bands;
+            Assert.Equal(bands[0].Controls.Skip(1).Select(c => c.LocationFloat.X), bands[1].Controls.Select(c => c.LocationFloat.X)); // each cell under its caption
             Ui.Run(() => print.ExportDataToFile(), fill: d => Ui.SaveAs(d, path + ".txt"));
             string printed = File.ReadAllText(path + ".txt");
             Assert.Contains(M("M153"), printed);

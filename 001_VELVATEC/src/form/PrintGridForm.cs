@@ -43,6 +43,7 @@ namespace VELVATEC.form
 				XRLabel field = new XRLabel();
 				field.Name = "fld" + col.Name;
 				field.Tag = col.Name;
+				field.LocationFloat = new PointFloat(x, 0);
 				field.SizeF = new SizeF(col.Width, 23);
 				detail.Controls.Add(field);
 				x += col.Width;
