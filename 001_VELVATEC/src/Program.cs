@@ -42,7 +42,7 @@ namespace VELVATEC
 				{
 					if(!Global.IsSystemRegistry())
 					{
-						frmRegistration frmLicenseActivation = new frmRegistration();
+						using (frmRegistration frmLicenseActivation = new frmRegistration())
 						if(frmLicenseActivation.ShowDialog() == DialogResult.Abort) 
 							return;
 					}
@@ -64,7 +64,7 @@ namespace VELVATEC
 					{
 						if(!Global.IsSystemRegistry())
 						{
-							frmRegistration frmLicenseActivation = new frmRegistration();
+							using (frmRegistration frmLicenseActivation = new frmRegistration())
 							if (frmLicenseActivation.ShowDialog() == DialogResult.Abort) 
 								return;
 						}

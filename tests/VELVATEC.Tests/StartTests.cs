@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using XSystem.SysRegistry;
@@ -99,6 +101,24 @@ namespace VELVATEC.Tests
             {
                 File.Delete(Global.RegFile);
             }
+        }
+
+        [Fact]
+        public void ProgramQuitsFromTheRegistrationWindowAfterItsMessageAndDisposesTheWindow()
+        {
+            File.Delete(Global.RegFile);
+            Form registration = null;
+            List<string> texts = null;
+            Ui.Run(() => typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null), fill: f =>
+            {
+                registration = f;
+                texts = Ui.Run(() => Ui.Get<Button>(f, "btnRegister").PerformClick(), DialogResult.OK);
+                Ui.Get<Button>(f, "btnExit").PerformClick();
+            });
+            Assert.IsType<frmRegistration>(registration);
+            Assert.Equal(new[] { LangLoader.LoadString("Message.Registration_Invalid") }, texts);
+            // left undisposed, the window and the message it owned are finalized as Mono exits, and that fails
+            Assert.True(registration.IsDisposed);
         }
 
         [Fact]
