@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
-# Builds the program and starts it under Mono; without a display it runs under Xvfb.
+# Installs what is missing, builds the program and starts it under Mono; without a display it runs under Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")"
+./needs.sh
 dotnet build 001_VELVATEC/VELVATEC.csproj -nologo -v q
 export MONO_IOMAP=all
 cd 001_VELVATEC/bin/Debug/net48

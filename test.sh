@@ -2,16 +2,7 @@
 # Builds every project and runs all tests under Mono and Xvfb, installing what is missing from Debian.
 set -euo pipefail
 cd "$(dirname "$0")"
-need=()
-command -v mono >/dev/null || need+=(mono-complete)
-command -v xvfb-run >/dev/null || need+=(xvfb)
-command -v xauth >/dev/null || need+=(xauth)
-command -v gcc >/dev/null || need+=(gcc)
-command -v sqlite3 >/dev/null || need+=(sqlite3)
-if [ ${#need[@]} -gt 0 ]; then
-  apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
-fi
+./needs.sh
 dotnet build tests/VELVATEC.Tests/VELVATEC.Tests.csproj -nologo -v q
 out=tests/VELVATEC.Tests/bin/Debug/net48
 # the runner sits beside the tests, so Application.StartupPath is the folder that holds the program's files
