@@ -53,20 +53,28 @@ namespace VELVATEC.Tests
 			Assert.True(Global.db.GetCtrllerTzEnable("L1", 7, 1));
 			Assert.False(Global.db.GetCtrllerTzEnable("L1", 7, 2));
 
-			// a door group holds the selected controllers; choosing the group selects them again
+			// a door group holds the selected controllers; choosing the group selects them again, not a
+			// controller of the same number on another link
 			Assert.True(Global.db.SelectCtrller(true, "L1", 7));
 			Assert.True(Global.db.AddDoorgroup("G1", "Hall"));
 			Assert.Single(Global.db.GetDoorList("G1").Tables[0].Rows);
+			Assert.True(Global.db.AddCtrller(new Controller("L2", 7, "")));
 			Global.db.ClearAllCtrllerSelected();
 			Assert.True(Global.db.SetDoorgroupSelStatus("G1"));
 			DataTable ctrls = Global.db.GetCtrllers("L1").Tables[0];
 			Assert.Equal(1, ctrls.Select("ctrl_id=7")[0]["sel"]);
 			Assert.Equal(0, ctrls.Select("ctrl_id=8")[0]["sel"]);
+			Assert.Equal(0, Global.db.GetCtrllers("L2").Tables[0].Rows[0]["sel"]);
+			// a card held by L2's controller 7 marks none of G1's doors
+			Assert.True(Global.db.AddCardHolder(new CardHolder("L2", 7, "1001", "Ann", 0, "", 0, 1)));
+			Assert.True(Global.db.SetDoorSelStatus("1001", "G1"));
+			Assert.Equal(0, Global.db.GetDoorList("G1").Tables[0].Rows[0]["sel"]);
 
 			Assert.True(Global.db.DeleteCtrller("L1", 7));
 			Assert.Null(Global.db.GetCtrller("L1", 7));
 			Assert.Null(Global.db.GetCtrlTimeZone("L1", 7, 0, 1));
 			Assert.Empty(Global.db.GetDoorList("G1").Tables[0].Rows);
+			Assert.True(Global.db.DeleteCtrller("L1", 8)); // in no door group
 			Assert.True(Global.db.AddCtrller(new Controller("L1", 7, "")));
 			Assert.Equal("0000-2359", Zone(Global.db.GetCtrlTimeZone("L1", 7, 1, 2)));
 		}

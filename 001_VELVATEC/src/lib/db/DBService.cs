@@ -350,7 +350,7 @@ namespace VELVATEC.lib.db
         public bool ClearAllCtrllerSelected()
         {
             string sql = "Update tblCtrller set sel=0";
-            return ExecuteNonQuery(sql) == 1 ? true : false;
+            return ExecuteNonQuery(sql) < 0 ? false : true;
         }
 
         public bool SetCtrllerTzEnable(string link_id, int ctrl_id, int type, bool enable)
@@ -401,7 +401,7 @@ namespace VELVATEC.lib.db
             sql = "Delete from tblDoorGroupDtl where door_cod='" + SqlStr(door_cod) + "'";
             if (ExecuteNonQuery(sql) >= 0)
             {
-                sql = "Insert into tblDoorGroup(door_cod,group_desc) values('" + SqlStr(door_cod) + "','" + SqlStr(desc) + " ')";
+                sql = "Insert into tblDoorGroup(door_cod,group_desc) values('" + SqlStr(door_cod) + "','" + SqlStr(desc) + "')";
                 if (ExecuteNonQuery(sql) == 1)
                 {
                     DataSet ds;
@@ -452,7 +452,7 @@ namespace VELVATEC.lib.db
         public bool SetDoorgroupSelStatus(string door_cod)
         {
             string sql;
-            sql = "Update tblCtrller set tblCtrller.sel=1 where ctrl_id in(select ctrl_id from tblDoorGroupDtl where door_cod='" + SqlStr(door_cod) + "')";
+            sql = "Update tblCtrller set tblCtrller.sel=1 where ctrl_id in(select ctrl_id from tblDoorGroupDtl where door_cod='" + SqlStr(door_cod) + "' and link_id=tblCtrller.link_id)";
             return ExecuteNonQuery(sql) < 0 ? false : true;
         }
 
@@ -495,13 +495,13 @@ namespace VELVATEC.lib.db
         public bool ClearAllDoorSelected()
         {
             string sql = "Update tblDoorGroupDtl set sel=0";
-            return ExecuteNonQuery(sql) == 1 ? true : false;
+            return ExecuteNonQuery(sql) < 0 ? false : true;
         }
 
         public bool SetDoorSelStatus(string card_no, string door_cod)
         {
             string sql;
-            sql = "Update tblDoorGroupDtl set tblDoorGroupDtl.sel=1 where door_cod='" + SqlStr(door_cod) + "' and ctrl_id in(select ctrl_id from tblCardHolder where card_no='" + SqlStr(card_no) + "')";
+            sql = "Update tblDoorGroupDtl set tblDoorGroupDtl.sel=1 where door_cod='" + SqlStr(door_cod) + "' and ctrl_id in(select ctrl_id from tblCardHolder where card_no='" + SqlStr(card_no) + "' and link_id=tblDoorGroupDtl.link_id)";
             return ExecuteNonQuery(sql) < 0 ? false : true;
         }
 
@@ -509,7 +509,7 @@ namespace VELVATEC.lib.db
         {
             string sql;
             sql = "Delete from tblDoorGroupDtl where link_id='" + SqlStr(link_id) + "' and ctrl_id=" + ctrl_id;
-            return ExecuteNonQuery(sql) < 1 ? false : true;
+            return ExecuteNonQuery(sql) < 0 ? false : true;
         }
 
         public bool DeleteDoor(string link_id)
