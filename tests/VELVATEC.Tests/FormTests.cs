@@ -8,6 +8,7 @@ using VELVATEC.form;
 using VELVATEC.lib.dll;
 using VELVATEC.lib.entity;
 using VELVATEC.lib.tools;
+using VELVATEC.res;
 
 namespace VELVATEC.Tests
 {
@@ -345,6 +346,34 @@ namespace VELVATEC.Tests
 
                 LangLoader.nLang = 3;
                 Assert.Equal("Linie:", LangLoader.LoadString("LinkSetForm", "label1"));
+
+                // in the other language the box lists the Lang3 titles: picking one whose title was just edited
+                // empties the grid, and Save still saves the edit
+                form = Ui.Open(new frmResource());
+                select = Ui.Get<ComboBox>(form, "cboSelectForm");
+                grid = Ui.Get<DataGridView>(form, "dataGridResouce");
+                Func<string, DataGridViewRow> row = id => grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.Equals(id));
+                select.Text = title;
+                Ui.Call(form, "cboSelectForm_SelectionChangeCommitted", null, EventArgs.Empty);
+                row("$this").Cells[2].Value = "Verbindung";
+                Ui.Call(form, "cboSelectForm_SelectionChangeCommitted", null, EventArgs.Empty);
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.Equal(new[] { M("M163") }, Ui.Run(() => Ui.Click(form, "Save")));
+
+                // a text another user changed meanwhile is not overwritten, and the failure is told
+                LangDBServer other = new LangDBServer();
+                Assert.True(other.Open());
+                DataSet theirs = other.ExecuteDataset("Select ID,Lang3,FormName from display where FormName='LinkSetForm'");
+                theirs.Tables[0].Select("ID='label1'")[0]["Lang3"] = "Linie 2:";
+                Assert.Equal(1, other.UpdateDataSet(theirs));
+                other.Close();
+                select.Text = "Verbindung";
+                Ui.Call(form, "cboSelectForm_SelectionChangeCommitted", null, EventArgs.Empty);
+                row("label1").Cells[2].Value = "Linie 3:";
+                Assert.Equal(new[] { M("M166") }, Ui.Run(() => Ui.Click(form, "Save")));
+
+                LangLoader.nLang = 3;
+                Assert.Equal("Verbindung Linie 2:", LangLoader.LoadString("LinkSetForm", "$this") + " " + LangLoader.LoadString("LinkSetForm", "label1"));
             }
             finally
             {

@@ -245,12 +245,17 @@ namespace VELVATEC.form
 			try
 			{
 				string tmpSelName =GetSelectFormName();
-				dataGridResouce.CurrentCell = dataGridResouce.Rows[dataGridResouce.Rows.Count-1].Cells[0];
+				if(dataGridResouce.Rows.Count > 0)	// a form picked with no rows leaves no cell to move to
+					dataGridResouce.CurrentCell = dataGridResouce.Rows[dataGridResouce.Rows.Count-1].Cells[0];
 				dataGridResouce.EndEdit();
 				dataGridResouce.CurrentCell=null;
 				if(LangLoader.dsDisplay.HasChanges())
 				{
-					LangLoader.UpdateLanguage();
+					if(LangLoader.UpdateLanguage() < 0)
+					{
+						Global.ShowMessage(this,LangLoader.LoadString("M166"));
+						return;
+					}
 					initcboSelectForm();
 					cboSelectForm.Text = GetSelectFormDesc(tmpSelName);
 					Global.ShowMessage(this,LangLoader.LoadString("M163"));					

@@ -63,16 +63,20 @@ namespace VELVATEC.res
             OleDbCommandBuilder AccessComBuilder = new OleDbCommandBuilder(da);
             try
             {
-                // Only changed rows of the first table are sent. With no changes, GetChanges
-                // returns null, Update throws, and 0 is returned.
-                int val = da.Update(ds.Tables[0].GetChanges());
+                // Only changed rows of the first table are sent; with no changes nothing is sent
+                // and 0 is returned.
+                DataTable changes = ds.Tables[0].GetChanges();
+                if (changes == null) return 0;
+                int val = da.Update(changes);
                 // Marks the sent rows as unchanged, so they are not sent again.
                 ds.AcceptChanges();
                 return val;
             }
             catch
             {
-                return 0;
+                // A failed update, e.g. a row changed meanwhile by another user, is told apart
+                // from one with nothing to send.
+                return -1;
             }
         }
     }

@@ -56,10 +56,14 @@ namespace VELVATEC.lib.tools
             }
         }
 
-        public static void UpdateLanguage()
+        /// <summary>
+        /// Returns the number of rows saved, or -1 when the update failed.
+        /// </summary>
+        public static int UpdateLanguage()
         {
             string qry = "Select ID,Lang" + m_nLang.ToString() + ",Lang3,FormName from display";
             int count = langDB.UpdateDataSet(dsDisplay);
+            return count;
         }
 
         /// <summary>
