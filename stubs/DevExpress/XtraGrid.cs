@@ -74,6 +74,12 @@ namespace DevExpress.XtraGrid.Views.Base
 		public string Name { get; set; }
 	}
 
+	/// <summary>The base of the views that show columns.</summary>
+	public class ColumnView : BaseView
+	{
+		public List<GridColumn> Columns { get; } = new List<GridColumn>();
+	}
+
 	public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
 	public class CustomColumnDisplayTextEventArgs : EventArgs
@@ -103,9 +109,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			AutoWidth, ShowGroupPanel;
 	}
 
-	public class GridView : BaseView, ISupportInitialize
+	public class GridView : ColumnView, ISupportInitialize
 	{
-		public List<GridColumn> Columns { get; } = new List<GridColumn>();
 		public ViewOptions OptionsBehavior { get; } = new ViewOptions();
 		public ViewOptions OptionsFilter { get; } = new ViewOptions();
 		public ViewOptions OptionsPrint { get; } = new ViewOptions();

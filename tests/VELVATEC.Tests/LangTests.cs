@@ -135,6 +135,18 @@ namespace VELVATEC.Tests
 			Assert.Empty(missing);
 		}
 
+		/// <summary>A grid column of another kind than text takes its caption by its place, as a text column does.</summary>
+		[Fact]
+		public void AGridsCheckBoxColumnTakesItsCaption()
+		{
+			SysUserSerachForm form = new SysUserSerachForm();
+			DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView");
+			grid.Columns.RemoveAt(1);
+			grid.Columns.Add(new DataGridViewCheckBoxColumn());
+			LangLoader.ApplyResource(form);
+			Assert.Equal("User name|Password", grid.Columns[0].HeaderText + "|" + grid.Columns[1].HeaderText);
+		}
+
 		/// <summary>
 		/// Chinese chosen in SysParamForm is saved, and the program opens the language table with it, as Program
 		/// does at start: a form then opens in Chinese.

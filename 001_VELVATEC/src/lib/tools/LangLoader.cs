@@ -229,7 +229,7 @@ namespace VELVATEC.lib.tools
             control.HeaderText = LoadStringFromDB(id, formName);
             return control.HeaderText;
         }
-        public static string LoadString(string formName, DataGridViewTextBoxColumn control, string id)
+        public static string LoadString(string formName, DataGridViewColumn control, string id)
         {
             control.HeaderText = LoadStringFromDB(id, formName);
             return control.HeaderText;
@@ -475,18 +475,18 @@ namespace VELVATEC.lib.tools
         }
 
         /// <summary>
-        /// Every view is cast to GridView, which BandedGridView derives from. Bands use the same
-        /// "XtraGrid.Columns." prefix as columns, so a band name and a column name must not
-        /// collide.
+        /// Every view is cast to ColumnView, which GridView, BandedGridView and the card and
+        /// layout views derive from. Bands use the same "XtraGrid.Columns." prefix as columns, so
+        /// a band name and a column name must not collide.
         /// </summary>
         private static void SetGridControlStrip(string formName, GridControl items)
         {
-            GridView tmp;
+            ColumnView tmp;
             BandedGridView bndTmp;
 
             foreach (BaseView baseView in items.Views)
             {
-                tmp = (GridView)baseView;
+                tmp = (ColumnView)baseView;
                 foreach (GridColumn gridColumn in tmp.Columns)
                 {
                     LoadString("XtraGrid.Columns." + gridColumn.Name, formName, gridColumn);
@@ -536,7 +536,7 @@ namespace VELVATEC.lib.tools
         {
             int i = 0;
             string columnName = "";
-            foreach (DataGridViewTextBoxColumn column in items.Columns)
+            foreach (DataGridViewColumn column in items.Columns)
             {
                 i++;
                 columnName = items.Name + ".columnIndex." + i.ToString();
