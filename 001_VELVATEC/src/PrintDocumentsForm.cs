@@ -335,27 +335,29 @@ namespace VELVATEC
 		{
 			// With no pages there is nothing to write, so no dialog is shown.
 			if (this.printView.PrintingSystem.PageCount == 0)return;
-			SaveFileDialog sfd = new SaveFileDialog();
-			sfd.Title = "导出数据到文件";
-			sfd.Filter = "Microsoft Excel 2007 Files|*.xlsx | Microsoft Excel Files|*.xls | RTF Files|*.rtf | PDF Files|*.pdf | MHT Files|*.mht | Text Files|*.txt";
-			if (sfd.ShowDialog() != DialogResult.OK)return ;
-			string fileName = sfd.FileName.Trim();
+			using (SaveFileDialog sfd = new SaveFileDialog())
+			{
+				sfd.Title = "导出数据到文件";
+				sfd.Filter = "Microsoft Excel 2007 Files|*.xlsx | Microsoft Excel Files|*.xls | RTF Files|*.rtf | PDF Files|*.pdf | MHT Files|*.mht | Text Files|*.txt";
+				if (sfd.ShowDialog() != DialogResult.OK)return ;
+				string fileName = sfd.FileName.Trim();
 			
-			Cursor currentCursor = Cursor.Current;
+				Cursor currentCursor = Cursor.Current;
 
-			// Takes the text after the last dot, so "D:\out\sales.xlsx" gives "xlsx". A name
-			// without a dot yields the whole name. When no branch below matches, no file is
-			// written.
-			string ext = fileName.Substring(fileName.LastIndexOf(".") + 1);
-			Cursor.Current = Cursors.WaitCursor;
-			if (ext == "rtf")this.printView.PrintingSystem.ExportToRtf(fileName);
-			if (ext == "pdf")this.printView.PrintingSystem.ExportToPdf(fileName);
-			if (ext == "mht")this.printView.PrintingSystem.ExportToMht(fileName);
-			if (ext == "htm")this.printView.PrintingSystem.ExportToHtml(fileName);
-			if (ext == "txt")this.printView.PrintingSystem.ExportToText(fileName);
-			if (ext == "xls")this.printView.PrintingSystem.ExportToXls(fileName);
-			if (ext == "xlsx")this.printView.PrintingSystem.ExportToXlsx(fileName);
-			Cursor.Current = currentCursor;
+				// Takes the text after the last dot in lower case, so "D:\out\Sales.XLSX" gives
+				// "xlsx". A name without a dot yields the whole name. When no branch below matches,
+				// no file is written.
+				string ext = fileName.Substring(fileName.LastIndexOf(".") + 1).ToLower();
+				Cursor.Current = Cursors.WaitCursor;
+				if (ext == "rtf")this.printView.PrintingSystem.ExportToRtf(fileName);
+				if (ext == "pdf")this.printView.PrintingSystem.ExportToPdf(fileName);
+				if (ext == "mht")this.printView.PrintingSystem.ExportToMht(fileName);
+				if (ext == "htm")this.printView.PrintingSystem.ExportToHtml(fileName);
+				if (ext == "txt")this.printView.PrintingSystem.ExportToText(fileName);
+				if (ext == "xls")this.printView.PrintingSystem.ExportToXls(fileName);
+				if (ext == "xlsx")this.printView.PrintingSystem.ExportToXlsx(fileName);
+				Cursor.Current = currentCursor;
+			}
 		}
 
 		/// <summary>
@@ -382,7 +384,7 @@ namespace VELVATEC
 			this.pageGroupPrint.Text = tools.LangLoader.LoadString("PrintGridForm", this, "pageGroupPrint");
 			this.btnPrint.Caption = tools.LangLoader.LoadString("PrintGridForm", this, "btnPrint");
 			this.btnQuickPrint.Caption = tools.LangLoader.LoadString("PrintGridForm", this, "btnQuickPrint");
-			this.pageGroupPageSetup.Text = tools.LangLoader.LoadString("PrintGridForm", this, "pageGroupDocument");
+			this.pageGroupPageSetup.Text = tools.LangLoader.LoadString("PrintGridForm", this, "pageGroupPageSetup");
 			this.btnMagins.Caption = tools.LangLoader.LoadString("PrintGridForm", this, "btnMagins");
 			this.btnOrientation.Caption = tools.LangLoader.LoadString("PrintGridForm", this, "btnOrientation");
 			this.btnPageSize.Caption = tools.LangLoader.LoadString("PrintGridForm", this, "btnPageSize");

@@ -492,8 +492,10 @@ namespace VELVATEC
                 if (holder == null)
                 {
                         string card_no = item.SubItems[0].Text;
-                        CardHolderForm frm = new CardHolderForm(card_no);
-                        frm.ShowDialog();
+                        using (CardHolderForm frm = new CardHolderForm(card_no))
+                        {
+                            frm.ShowDialog();
+                        }
 
                 }
             }

@@ -565,35 +565,37 @@ namespace VELVATEC.form
         /// </summary>
         private void Search_Click(object sender, EventArgs e)
         {
-            CardHolderSearchForm frm = new CardHolderSearchForm();
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (CardHolderSearchForm frm = new CardHolderSearchForm())
             {
-                CardHolder holder = Global.db.GetCardHolder(frm.card_no, frm.card_type);
-                if (holder != null)
+                if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    txtCardno.Text = holder.card_no.ToString();
-                    txtEmpNo.Text = holder.emp_no;
-                    // The group mode is used only when the stored group still exists in the combo;
-                    // otherwise the form falls back to individual mode.
-                    if ((holder.door_cod != "") && cboDoorGrp.FindString(holder.door_cod) != -1)
+                    CardHolder holder = Global.db.GetCardHolder(frm.card_no, frm.card_type);
+                    if (holder != null)
                     {
-                        radioGlobal.Checked = true;
-                        cboDoorGrp.Text = holder.door_cod;
+                        txtCardno.Text = holder.card_no.ToString();
+                        txtEmpNo.Text = holder.emp_no;
+                        // The group mode is used only when the stored group still exists in the combo;
+                        // otherwise the form falls back to individual mode.
+                        if ((holder.door_cod != "") && cboDoorGrp.FindString(holder.door_cod) != -1)
+                        {
+                            radioGlobal.Checked = true;
+                            cboDoorGrp.Text = holder.door_cod;
+                        }
+                        else
+                        {
+                            radioGlobal.Checked = false;
+                            radioIndiv.Checked = true;
+                        }
+                        cboAddType.SelectedIndex = (holder.card_type > 0) ? 1 : 0;
+                        Global.db.ClearAllDoorSelected();
+                        Global.db.SetDoorSelStatus(txtCardno.Text,cboDoorGrp.Text);
+                        ShowCtrller();
+                        EnableToolItem(true, true, true, true, false, false, false, false);
                     }
                     else
                     {
-                        radioGlobal.Checked = false;
-                        radioIndiv.Checked = true;
+                        Global.ShowMessage(this, LangLoader.LoadString("M033"));
                     }
-                    cboAddType.SelectedIndex = (holder.card_type > 0) ? 1 : 0;
-                    Global.db.ClearAllDoorSelected();
-                    Global.db.SetDoorSelStatus(txtCardno.Text,cboDoorGrp.Text);
-                    ShowCtrller();
-                    EnableToolItem(true, true, true, true, false, false, false, false);
-                }
-                else
-                {
-                    Global.ShowMessage(this, LangLoader.LoadString("M033"));
                 }
             }
         }
@@ -641,9 +643,11 @@ namespace VELVATEC.form
             {
                 if (Global.ShowQuestion(this, LangLoader.LoadString("M162")) == DialogResult.Yes)
                 {
-                    SendParamForm frm = new SendParamForm();
-                    frm.AutoSendNew = true;
-                    frm.ShowDialog();
+                    using (SendParamForm frm = new SendParamForm())
+                    {
+                        frm.AutoSendNew = true;
+                        frm.ShowDialog();
+                    }
                 }
             }
         }

@@ -187,18 +187,20 @@ namespace VELVATEC.form
         private void Search_Click(object sender, EventArgs e)
         {
             CommLink comLink = null;
-            LinkSearchForm linkSearchForm = new LinkSearchForm();
-            if (linkSearchForm.ShowDialog() == DialogResult.OK)
+            using (LinkSearchForm linkSearchForm = new LinkSearchForm())
             {
-                // GetLink may return null, for example if the record was removed after the search
-                // list was shown. The fields and buttons are then left as they were.
-                comLink = Global.db.GetLink(linkSearchForm.LinkID);
-                if (comLink != null)
+                if (linkSearchForm.ShowDialog() == DialogResult.OK)
                 {
-                    txtLinkID.Text = comLink.link_id;
-                    txtLinkDesc.Text = comLink.link_desc;
-                    txtComPort.Text = comLink.com_port.ToString();
-                    EnableToolItem(true, true, true, true, false, false);
+                    // GetLink may return null, for example if the record was removed after the search
+                    // list was shown. The fields and buttons are then left as they were.
+                    comLink = Global.db.GetLink(linkSearchForm.LinkID);
+                    if (comLink != null)
+                    {
+                        txtLinkID.Text = comLink.link_id;
+                        txtLinkDesc.Text = comLink.link_desc;
+                        txtComPort.Text = comLink.com_port.ToString();
+                        EnableToolItem(true, true, true, true, false, false);
+                    }
                 }
             }
         }

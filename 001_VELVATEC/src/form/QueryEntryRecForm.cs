@@ -692,28 +692,30 @@ namespace VELVATEC.form
                          + "| RTF Files|*.rtf "
                          + "| MHT Files|*.mht "
                          + "| Text Files|*.txt";
-            SaveFileDialog sfd = new SaveFileDialog();
-            sfd.Title = VELVATEC.lib.tools.LangLoader.LoadString("M165");
-            sfd.Filter = filter;
-            if (sfd.ShowDialog() == DialogResult.OK)
+            using (SaveFileDialog sfd = new SaveFileDialog())
             {
-                string FilePath = sfd.FileName.Trim();
-                //获取保存成的类型
-                System.Windows.Forms.Cursor cur = System.Windows.Forms.Cursor.Current;
-                // The extension is matched case-sensitively after the last '.', so "XLS" or a name
-                // with no dot exports nothing. "htm" is checked but is not offered by the dialog
-                // filter.
-                string extension = FilePath.Substring(FilePath.LastIndexOf(".") + 1);
-                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;                
-                if (extension == "rtf") gridViewEntryrec.ExportToRtf(FilePath);
-                if (extension == "mht") gridViewEntryrec.ExportToMht(FilePath);
-                if (extension == "htm") gridViewEntryrec.ExportToHtml(FilePath);
-                // Text export queries the database again with the current filters instead of
-                // writing the grid's rows.
-                if (extension == "txt") Export_Txt(FilePath);
-                if (extension == "xls") gridViewEntryrec.ExportToXls(FilePath);
-                if (extension == "xlsx") gridViewEntryrec.ExportToXlsx(FilePath);
-                System.Windows.Forms.Cursor.Current = cur;
+                sfd.Title = VELVATEC.lib.tools.LangLoader.LoadString("M165");
+                sfd.Filter = filter;
+                if (sfd.ShowDialog() == DialogResult.OK)
+                {
+                    string FilePath = sfd.FileName.Trim();
+                    //获取保存成的类型
+                    System.Windows.Forms.Cursor cur = System.Windows.Forms.Cursor.Current;
+                    // The extension after the last '.' is matched in any case, so "XLS" exports as
+                    // "xls"; a name with no dot exports nothing. "htm" is checked but is not offered
+                    // by the dialog filter.
+                    string extension = FilePath.Substring(FilePath.LastIndexOf(".") + 1).ToLower();
+                    System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;                
+                    if (extension == "rtf") gridViewEntryrec.ExportToRtf(FilePath);
+                    if (extension == "mht") gridViewEntryrec.ExportToMht(FilePath);
+                    if (extension == "htm") gridViewEntryrec.ExportToHtml(FilePath);
+                    // Text export queries the database again with the current filters instead of
+                    // writing the grid's rows.
+                    if (extension == "txt") Export_Txt(FilePath);
+                    if (extension == "xls") gridViewEntryrec.ExportToXls(FilePath);
+                    if (extension == "xlsx") gridViewEntryrec.ExportToXlsx(FilePath);
+                    System.Windows.Forms.Cursor.Current = cur;
+                }
             }
         }
         /// <summary>

@@ -202,9 +202,10 @@ namespace VELVATEC.form
         
         private bool DoPasswordConfirm()
         {
-            ConfirmForm f = new ConfirmForm();
-
-            return f.ShowDialog() == DialogResult.OK;
+            using (ConfirmForm f = new ConfirmForm())
+            {
+                return f.ShowDialog() == DialogResult.OK;
+            }
         }
         
         void Send_Click(object sender, System.EventArgs e)

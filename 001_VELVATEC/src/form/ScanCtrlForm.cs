@@ -136,11 +136,13 @@ namespace VELVATEC.form {
 
         private void Add_Click(object sender, System.EventArgs e)
         {
-            AddCtrlForm frm = new AddCtrlForm(this.cboLinkList.Text);
-            // The list is reloaded only when the add dialog returns OK.
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (AddCtrlForm frm = new AddCtrlForm(this.cboLinkList.Text))
             {
-                ShowCtrller();
+                // The list is reloaded only when the add dialog returns OK.
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    ShowCtrller();
+                }
             }
         }
 

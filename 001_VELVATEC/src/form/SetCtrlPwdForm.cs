@@ -338,26 +338,28 @@ namespace VELVATEC.form
         /// </summary>
         private void Search_Click(object sender, EventArgs e)
         {
-            CtrlSearchForm ctrlForm = new CtrlSearchForm();
-            if (ctrlForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (CtrlSearchForm ctrlForm = new CtrlSearchForm())
             {
-                labLinkID.Text = ctrlForm.LinkID;
-                labCtrlID.Text = ctrlForm.CtrlID;
-                // labCtrlID must hold digits here; Convert.ToInt32 throws otherwise.
-                Controller ctrller = Global.db.GetCtrller(labLinkID.Text,
-                    Convert.ToInt32(labCtrlID.Text));
-                if (ctrller != null)
+                if (ctrlForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    txtOldPwd.Text = ctrller.sys_pwd.ToString();
+                    labLinkID.Text = ctrlForm.LinkID;
+                    labCtrlID.Text = ctrlForm.CtrlID;
+                    // labCtrlID must hold digits here; Convert.ToInt32 throws otherwise.
+                    Controller ctrller = Global.db.GetCtrller(labLinkID.Text,
+                        Convert.ToInt32(labCtrlID.Text));
+                    if (ctrller != null)
+                    {
+                        txtOldPwd.Text = ctrller.sys_pwd.ToString();
+                    }
+                    else
+                    {
+                        logger.Error("Get controller information from database failed!--Link ID:" +
+                            labLinkID.Text + ",Ctrl ID:" + labCtrlID.Text);
+                    }
+                    // Edit is enabled even when the lookup fails, leaving txtOldPwd with its earlier
+                    // text.
+                    SetItemStatus(true, true, false);
                 }
-                else
-                {
-                    logger.Error("Get controller information from database failed!--Link ID:" +
-                        labLinkID.Text + ",Ctrl ID:" + labCtrlID.Text);
-                }
-                // Edit is enabled even when the lookup fails, leaving txtOldPwd with its earlier
-                // text.
-                SetItemStatus(true, true, false);
             }
         }
 

@@ -629,63 +629,67 @@ namespace VELVATEC.form
             if (Global.ShowQuestion(this, LangLoader.LoadString("M136")) == DialogResult.Yes)
             {
                 bool bOpened = false;
-                SaveFileDialog dlg = new SaveFileDialog();
-                dlg.InitialDirectory = Application.StartupPath;
-                dlg.Filter = "Microsfot Access|*.mdb|All Files|*.*";
-                dlg.FilterIndex = 0;
-                if (dlg.ShowDialog() == DialogResult.OK)
+                using (SaveFileDialog dlg = new SaveFileDialog())
                 {
-                    //Same DBName, but DB is Opened
-                    if (Global.Database.ToUpper().CompareTo(dlg.FileName.ToUpper()) == 0)
+                    dlg.InitialDirectory = Application.StartupPath;
+                    dlg.Filter = "Microsfot Access|*.mdb|All Files|*.*";
+                    dlg.FilterIndex = 0;
+                    if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        if (Global.ShowQuestion(this, LangLoader.LoadString("M137")) != DialogResult.Yes)
+                        //Same DBName, but DB is Opened
+                        if (Global.Database.ToUpper().CompareTo(dlg.FileName.ToUpper()) == 0)
                         {
-                            // Declining leaves the current database open, nothing is copied, and
-                            // the text box is not changed.
-                            return;
+                            if (Global.ShowQuestion(this, LangLoader.LoadString("M137")) != DialogResult.Yes)
+                            {
+                                // Declining leaves the current database open, nothing is copied, and
+                                // the text box is not changed.
+                                return;
+                            }
+                            bOpened = true;
+                            Global.db.Close();
                         }
-                        bOpened = true;
-                        Global.db.Close();
-                    }
-                    txtDataBase.Text = dlg.FileName;
-                    if (txtPwd.Text != "")
-                    {
-                        // With a password entered, the bundled GEM_DB.dat template is compacted
-                        // into the target file using that password. Without one, the template is
-                        // copied as is and any existing file is overwritten.
-                        Global.CompactAccessDB(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", Path.Combine(Application.StartupPath, "GEM_DB.dat")), dlg.FileName, txtPwd.Text);
-                    }
-                    else
-                    {
-                        File.Copy(Application.StartupPath + "\\GEM_DB.dat", dlg.FileName, true);
-                    }
-                    // Only when the in-use database was closed above are the settings saved and
-                    // the database reopened here. Otherwise the new path only sits in the text box
-                    // until Save is pressed.
-                    if (bOpened)
-                    {
-                        SaveSetting();
-                        if (!Global.db.Open())
+                        txtDataBase.Text = dlg.FileName;
+                        if (txtPwd.Text != "")
                         {
-                            Global.ShowMessage(this, LangLoader.LoadString("M138"));
+                            // With a password entered, the bundled GEM_DB.dat template is compacted
+                            // into the target file using that password. Without one, the template is
+                            // copied as is and any existing file is overwritten.
+                            Global.CompactAccessDB(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};", Path.Combine(Application.StartupPath, "GEM_DB.dat")), dlg.FileName, txtPwd.Text);
                         }
                         else
                         {
-                            this.DialogResult = DialogResult.OK;
-                            this.Close();
+                            File.Copy(Application.StartupPath + "\\GEM_DB.dat", dlg.FileName, true);
+                        }
+                        // Only when the in-use database was closed above are the settings saved and
+                        // the database reopened here. Otherwise the new path only sits in the text box
+                        // until Save is pressed.
+                        if (bOpened)
+                        {
+                            SaveSetting();
+                            if (!Global.db.Open())
+                            {
+                                Global.ShowMessage(this, LangLoader.LoadString("M138"));
+                            }
+                            else
+                            {
+                                this.DialogResult = DialogResult.OK;
+                                this.Close();
+                            }
                         }
                     }
                 }
             }
             else
             {
-                OpenFileDialog dlg = new OpenFileDialog();
-                dlg.InitialDirectory = Application.StartupPath;
-                dlg.Filter = "Microsfot Access|*.mdb|All Files|*.*";
-                dlg.FilterIndex = 0;
-                if (dlg.ShowDialog() == DialogResult.OK)
+                using (OpenFileDialog dlg = new OpenFileDialog())
                 {
-                    this.txtDataBase.Text = dlg.FileName;
+                    dlg.InitialDirectory = Application.StartupPath;
+                    dlg.Filter = "Microsfot Access|*.mdb|All Files|*.*";
+                    dlg.FilterIndex = 0;
+                    if (dlg.ShowDialog() == DialogResult.OK)
+                    {
+                        this.txtDataBase.Text = dlg.FileName;
+                    }
                 }
             }
         }
