@@ -230,6 +230,7 @@ namespace VELVATEC.Tests
         {
             Link(1, 2);
             Global.db.AddCardHolder(new CardHolder("L1", 2, "999", "E9", 0, "", 0, 1));
+            Assert.True(Global.db.AddDoorgroup("G1", "Hall")); // the group box shows G1 in either mode
             CardHolderForm form = Ui.Open(new CardHolderForm());
             ListView list = Ui.Get<ListView>(form, "listCtrller");
             Ui.Click(form, "AddNew");
@@ -257,6 +258,7 @@ namespace VELVATEC.Tests
             list.Items[1].Checked = false;
             Ui.Run(() => Ui.Click(form, "Save"));
             Assert.Equal(new[] { "1 E1 0" }, Holders("12345678"));
+            Assert.Equal("", Global.db.GetCardHolder("12345678", 0).door_cod); // still an individual card
 
             Ui.Run(() => Ui.Click(form, "Delete"));
             Assert.Empty(Holders("12345678"));

@@ -336,12 +336,14 @@ namespace VELVATEC.form
 
         private void UpdateCardHolder()
         {
+            // As in AddNewCardHolder, the group is stored in group mode only.
+            string doorgrp = radioGlobal.Checked ? cboDoorGrp.Text : "";
             CardHolder oldholder = Global.db.GetCardHolder(txtCardno.Text,GetCardType());
             if (oldholder != null)
             {
                 // When the door group changes, every record for the card is dropped first, so the
                 // per-controller loop below re-adds rather than updates.
-                if (oldholder.door_cod != cboDoorGrp.Text)
+                if (oldholder.door_cod != doorgrp)
                 {
                     if (!Global.db.DeleteCardHolder(txtCardno.Text,GetCardType()))
                     {
@@ -357,7 +359,7 @@ namespace VELVATEC.form
                 int ctrlIDNo = Convert.ToInt32(item.SubItems[1].Text);
                 int seq = Global.db.GetNextSeq(GetCardType(), linkID, ctrlIDNo);
 
-                CardHolder newholder = new CardHolder(linkID,ctrlIDNo,txtCardno.Text,txtEmpNo.Text,0,cboDoorGrp.Text,GetCardType(),seq);
+                CardHolder newholder = new CardHolder(linkID,ctrlIDNo,txtCardno.Text,txtEmpNo.Text,0,doorgrp,GetCardType(),seq);
                 CardHolder oldCardHolder = Global.db.GetCardHolder(linkID,ctrlIDNo,txtCardno.Text);
                 
                 // An existing record on an unchecked row is deleted. A checked row is updated. A
