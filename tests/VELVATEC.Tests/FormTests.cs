@@ -218,6 +218,13 @@ namespace VELVATEC.Tests
             Assert.Contains(DeviceLines(), l => l.StartsWith("card 1 1 1 ") && l.EndsWith(" 12345678"));
             Assert.DoesNotContain(DeviceLines(), l => l.StartsWith("card 1 2") || l.StartsWith("tz 1 2"));
             Assert.Equal(1, Global.db.GetCardStatus(new CardHolder("L1", 1, "12345678", 0)));
+
+            // the wipe-and-resend mode left picked while card holders are not sent wipes nothing, so it counts for nothing
+            Ui.Get<RadioButton>(form, "radioRtAllWithDel").Checked = true;
+            foreach (string box in new[] { "chkUpdateClock", "chkTz", "chkCardHolder" })
+                Ui.Get<CheckBox>(form, box).Checked = false;
+            Assert.Equal(new[] { M("M017") }, Ui.Run(() => Ui.Click(form, "Send")));
+            Assert.Contains(DeviceLines(), l => l.StartsWith("card 1 1 1 "));
         }
 
         private static string[] Holders(string card_no)

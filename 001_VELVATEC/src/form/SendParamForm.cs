@@ -463,6 +463,11 @@ namespace VELVATEC.form {
             int iRecord = ds.Tables[0].Rows.Count;
             labStatus.Text = LangLoader.LoadString("M091");
             for (int i = 0; i < iRecord; i++) {
+                // Stop ends the transaction, which ends the loop between cards.
+                if (!VELVATECComm.ProcessStatus()) {
+                    break;
+                }
+
                 string sCardNo = ds.Tables[0].Rows[i]["card_no"].ToString();
                 int iSeq = Convert.ToInt32(ds.Tables[0].Rows[i]["seq"].ToString());
                 int iCardType = Convert.ToInt32(ds.Tables[0].Rows[i]["card_type"].ToString());
@@ -499,6 +504,10 @@ namespace VELVATEC.form {
             int iRecord = ds.Tables[0].Rows.Count;
             labStatus.Text = LangLoader.LoadString("M092");
             for (int i = 0; i < iRecord; i++) {
+                if (!VELVATECComm.ProcessStatus()) {
+                    break;
+                }
+
                 string sCardNo = ds.Tables[0].Rows[i]["card_no"].ToString();
                 int iSeq = Convert.ToInt32(ds.Tables[0].Rows[i]["seq"].ToString());
                 int iCardType = Convert.ToInt32(ds.Tables[0].Rows[i]["card_type"].ToString());
@@ -673,8 +682,8 @@ namespace VELVATEC.form {
                 nWaitSend += 1;
             }
             // Wipe-and-resend adds one step per controller because a successful DelAllCardholder
-            // increments nSuccessCount, even when the cardholder box is unchecked.
-            if (radioRtAllWithDel.Checked) {
+            // increments nSuccessCount; the wipe runs only with the cardholder box checked.
+            if (chkCardHolder.Checked && radioRtAllWithDel.Checked) {
                 nWaitSend += 1;
             }
             // The per-controller steps are multiplied by the number of checked controllers, and
@@ -747,6 +756,10 @@ namespace VELVATEC.form {
                                 logger.Error("Send basic parameters to " + link_id + "-" + ctrl_id
                                     + " failed!");
                             }
+                        } else {
+                            Global.ShowMessage(this, LangLoader.LoadString("M046") + link.com_port.ToString()
+                                + LangLoader.LoadString("M047"));
+                            logger.Error("Open com port:" + link.com_port + " failed!");
                         }
                     }
                 }
@@ -851,6 +864,10 @@ namespace VELVATEC.form {
                         if (VELVATECComm.OpenComport(link.com_port)) {
                             Controller ctrl = Global.db.GetCtrller(link_id, ctrl_id);
                             SendCtrlTimeZone(ctrl);
+                        } else {
+                            Global.ShowMessage(this, LangLoader.LoadString("M046") + link.com_port.ToString()
+                                + LangLoader.LoadString("M047"));
+                            logger.Error("Open com port:" + link.com_port + " failed!");
                         }
                     }
                 }
