@@ -112,19 +112,29 @@ namespace VELVATEC.Tests
             Assert.Equal(new[] { "1 √", "3 ×" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text));
             Assert.Equal(new[] { "1 1", "3 0" }, Global.db.GetCtrllers("L1").Tables[0].Rows.Cast<DataRow>().Select(r => r["ctrl_id"] + " " + r["ctrl_ok"]));
 
-            string[] refused = null;
+            // a time zone left of an earlier controller 5 makes adding controller 5 fail once
+            Assert.True(Global.db.AddCtrlTimeZone(new VELVATEC.lib.entity.TimeZone("L1", 5, 0, 1, "0000", "2359")));
+            string[] refused = null, failed = null;
+            bool again = false;
             Ui.Run(() => Ui.Click(form, "Add"), fill: dialog =>
             {
                 Ui.Get<RadioButton>(dialog, "radioRange").Checked = true;
-                Ui.Set(dialog, "txtCtrlIDStart", "4");
+                Ui.Set(dialog, "txtCtrlIDStart", "");
+                Ui.Get<Button>(dialog, "btnAdd").PerformClick(); // nothing to add
+                foreach (string start in new[] { "4", "x", "200" }) // a letter and an id above 127 are refused as typed
+                    Ui.Set(dialog, "txtCtrlIDStart", start);
                 Ui.Set(dialog, "txtCtrlIDEnd", "5");
-                Ui.Get<Button>(dialog, "btnAdd").PerformClick();
+                Assert.Empty(Ui.Run(() => Ui.Get<Button>(dialog, "btnAdd").PerformClick()));
                 Ui.Get<RadioButton>(dialog, "radioByID").Checked = true;
                 Ui.Set(dialog, "txtCtrlID", "4");
                 refused = Ui.Run(() => Ui.Get<Button>(dialog, "btnAdd").PerformClick()).ToArray();
-                Ui.Click(dialog, "Save");
+                failed = Ui.Run(() => Ui.Click(dialog, "Save")).ToArray();
+                again = Ui.Get<ToolStrip>(dialog, "toolStrip").Items["Save"].Enabled && dialog.ControlBox;
+                Ui.Call(dialog, "Save_Click", null, EventArgs.Empty); // controller 5 is in now
             });
             Assert.Equal(new[] { M("M003") }, refused);
+            Assert.Equal(new[] { M("M005") }, failed);
+            Assert.True(again);
             Assert.Equal(new[] { "1", "3", "4", "5" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal(4, Global.db.GetCtrllers("L1").Tables[0].Rows.Count);
         }

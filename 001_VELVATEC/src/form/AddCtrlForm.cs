@@ -36,7 +36,7 @@ namespace VELVATEC.form
 		private TextBoxEx txtCtrlIDEnd;
 		private ColumnHeader col_link_id;
 		private ColumnHeader col_ctrl_id;
-		private TextBox txtCtrlIDStart;
+		private TextBoxEx txtCtrlIDStart;
 
 		/// <summary>
 		/// Set once in the constructor. Every list row and every database call in this form uses
@@ -82,7 +82,7 @@ namespace VELVATEC.form
 			this.progNow = new System.Windows.Forms.ToolStripProgressBar();
 			this.txtCtrlIDEnd = new VELVATEC.lib.forms.TextBoxEx();
 			this.txtCtrlID = new VELVATEC.lib.forms.TextBoxEx();
-			this.txtCtrlIDStart = new System.Windows.Forms.TextBox();
+			this.txtCtrlIDStart = new VELVATEC.lib.forms.TextBoxEx();
 			this.toolStrip.SuspendLayout();
 			this.groupBox1.SuspendLayout();
 			this.groupBox2.SuspendLayout();
@@ -252,6 +252,9 @@ namespace VELVATEC.form
 			// txtCtrlIDStart
 			// 
 			resources.ApplyResources(this.txtCtrlIDStart, "txtCtrlIDStart");
+			this.txtCtrlIDStart.Masked = VELVATEC.lib.forms.Mask.Digit;
+			this.txtCtrlIDStart.Max = ((long)(127));
+			this.txtCtrlIDStart.Min = ((long)(1));
 			this.txtCtrlIDStart.Name = "txtCtrlIDStart";
 			// 
 			// AddCtrlForm
@@ -435,6 +438,8 @@ namespace VELVATEC.form
 			if(radioByID.Checked)
 			{
 				// by single ctrl_id
+				if(txtCtrlID.Text == "")
+					return;		// no ID typed
 				if(IsCtrllerExist(System.Convert.ToInt32(txtCtrlID.Text)))
 					Global.ShowMessage(this, LangLoader.LoadString("M003"));	// Controller ID already exist.
 				else if(Global.IsMaxController())
@@ -452,6 +457,8 @@ namespace VELVATEC.form
 			else
 			{
 				// by range of ctrl_id
+				if(txtCtrlIDStart.Text == "" || txtCtrlIDEnd.Text == "")
+					return;		// no range typed
 				int start = System.Convert.ToInt32(txtCtrlIDStart.Text);
 				int end = System.Convert.ToInt32(txtCtrlIDEnd.Text);
 				// The range is inclusive. Start 5 and end 7 try 5, 6 and 7.
@@ -493,10 +500,11 @@ namespace VELVATEC.form
 		/// <param name="e"></param>
 		private void Save_Click(object sender, System.EventArgs e)
 		{
-			// Runs first, while the list still holds the wanted set. Database rows whose ID is not
-			// in the list are removed before new IDs are added.
-			DeleteCtrlerFromDB();
+			// The controls are disabled first, so the window cannot be closed or saved again while
+			// the deletes pump messages. Database rows whose ID is not in the list are removed
+			// before new IDs are added.
 			SetItemStatus(false);
+			DeleteCtrlerFromDB();
 			progNow.Step = 1;
 			progNow.Value = 0;
 			progNow.Maximum = listCtrller.Items.Count;
@@ -516,7 +524,9 @@ namespace VELVATEC.form
 					if(!Global.db.AddCtrller(entity))
 					{
 						Global.ShowMessage(this, LangLoader.LoadString("M005"));
-						// Stops at the first failed insert. Later rows in the list are not added.
+						// Stops at the first failed insert. Later rows in the list are not added;
+						// the controls come back so the list can be saved again.
+						SetItemStatus(true);
 						return;
 					}
 				}
