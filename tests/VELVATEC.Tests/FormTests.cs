@@ -333,15 +333,21 @@ namespace VELVATEC.Tests
             Assert.Equal(new[] { M("M084") }, Ui.Run(() => Ui.Click(form, "toolSave")));
             Assert.Equal(database, Global.Database);
             Assert.Equal(2, Ui.Get<TabControl>(form, "tabControl").SelectedIndex);
+            Ui.Click(form, "toolUndo");
+            Ui.Click(form, "toolUndo");
+            Assert.Equal(new[] { "Microsoft Access" }, Ui.Get<ComboBox>(form, "comboDBType").Items.Cast<string>());
 
-            Ui.Set(form, "txtDataBase", database);
+            string other = database + ".mdb"; // another database, picked before the retry box is ticked
+            File.Copy(Template, other, true);
+            Ui.Set(form, "txtDataBase", other);
             Ui.Get<RadioButton>(form, "radioDBMt").Checked = true;
             Ui.Get<CheckBox>(form, "chkRetry").Checked = true;
             Ui.Set(form, "txtRetryTime", "5");
             Assert.Empty(Ui.Run(() => Ui.Click(form, "toolSave")));
             Assert.Equal(DialogResult.OK, form.DialogResult);
-            Assert.Equal(new object[] { 1, true, 5, 6 }, new object[] { Global.RunMode, Global.ActRetry, Global.RetryTime, VELVATECComm.nRetry });
+            Assert.Equal(new object[] { other, 1, true, 5, 6 }, new object[] { Global.Database, Global.RunMode, Global.ActRetry, Global.RetryTime, VELVATECComm.nRetry });
             Assert.Contains("RetryTime=5", File.ReadAllLines(Ini));
+            File.Delete(other);
         }
 
         [Fact]

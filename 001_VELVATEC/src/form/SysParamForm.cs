@@ -476,6 +476,8 @@ namespace VELVATEC.form
                 radioDBMt.Checked = true;
             }
 
+            // Undo loads the settings again, so the list is filled afresh.
+            comboDBType.Items.Clear();
             comboDBType.Items.Add("Microsoft Access");
 
             // Setting SelectedIndex raises SelectedIndexChanged, which calls ChangeStatus for the
@@ -491,8 +493,8 @@ namespace VELVATEC.form
             txtUid.Text = Global.Uid;
             txtPwd.Text = Global.Pwd;
 
-            // In the non-normal run mode a localized suffix is appended to the window title.
-            if (Global.RunMode != 0)
+            // In the non-normal run mode a localized suffix is appended to the window title, once.
+            if (Global.RunMode != 0 && !this.Text.EndsWith(LangLoader.LoadString("M025")))
             {
                 this.Text += LangLoader.LoadString("M025");
             }
@@ -665,8 +667,7 @@ namespace VELVATEC.form
                         // until Save is pressed.
                         if (bOpened)
                         {
-                            SaveSetting();
-                            if (!Global.db.Open())
+                            if (!SaveSetting() || !Global.db.Open())
                             {
                                 Global.ShowMessage(this, LangLoader.LoadString("M138"));
                             }
@@ -705,7 +706,8 @@ namespace VELVATEC.form
 
         private void chkRetry_CheckedChanged(object sender, EventArgs e)
         {
-            ChangeStatus();
+            // Only the retry count follows the box; the database boxes keep what was typed.
+            txtRetryTime.Enabled = chkRetry.Checked;
         }
 
         private void radioLanguageEng_CheckedChanged(object sender, EventArgs e)
