@@ -374,7 +374,7 @@ namespace VELVATEC
             this.xrLabel2.StylePriority.UseFont = false;
             this.xrLabel2.StylePriority.UseTextAlignment = false;
             summary.Func = SummaryFunc.Count;
-            summary.Running = SummaryRunning.Page;
+            summary.Running = SummaryRunning.Report;
             this.xrLabel2.Summary = summary;
             this.xrLabel2.Tag = "Emp_no";
             this.xrLabel2.Text = "labCount";

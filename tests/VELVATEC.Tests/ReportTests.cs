@@ -114,6 +114,13 @@ namespace VELVATEC.Tests
             Assert.Equal(new[] { "2024-05-01 22:15:00", "L1", "3", "Front door", "Door forced" }, Line(pages[0], "L1"));
             Assert.Equal(new[] { "2024-05-02 06:40:09", "L2", "4", "Back door", "Door held open" }, Line(pages[0], "L2"));
             Assert.Equal(new[] { "labReportCount", "2" }, Line(pages[0], "labReportCount"));
+
+            // the footer counts the report's every row, not only its last page's
+            for (int i = 0; i < 98; i++)
+                dt.Rows.Add(new DateTime(2024, 5, 3).AddMinutes(i), "L3", 5, "Side door", 5);
+            pages = Show(new rptAlarmRecordReport(), dt, "");
+            Assert.True(pages.Length > 1);
+            Assert.Equal(new[] { "labReportCount", "100" }, Line(pages[pages.Length - 1], "labReportCount"));
         }
     }
 }
