@@ -289,13 +289,14 @@ namespace VELVATEC.Tests
             File.WriteAllLines(device, new[] { "port 1", "ctrl 1 1", "card 1 1 1 7 111" });
             Global.db.AddCardHolder(new CardHolder("L1", 1, "111", "E1", 1, "", 0, 7));
             Global.db.AddCardHolder(new CardHolder("L1", 1, "222", "E2", 1, "", 0, 8));
+            Global.db.AddCardHolder(new CardHolder("L1", 1, "333", "E3", 1, "", 3, 9)); // a type the controller does not know
             QueryCardForm form = Ui.Open(new QueryCardForm());
             Ui.Call(form, "tvLink_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(Leaf(form, 1), MouseButtons.Left, 1, 0, 0));
             Assert.Equal(new[] { M("M143") }, Ui.Run(() => Ui.Click(form, "Send")));
             ListView list = Ui.Get<ListView>(form, "listCard");
-            Assert.Equal(new[] { "111 7 " + M("M144"), "222  " + M("M145") },
+            Assert.Equal(new[] { "111 7 " + M("M144"), "222  " + M("M145"), "333  " + M("M145") },
                 list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[3].Text + " " + i.SubItems[4].Text));
-            Assert.Equal(new[] { System.Drawing.Color.Black, System.Drawing.Color.Red }, list.Items.Cast<ListViewItem>().Select(i => i.ForeColor));
+            Assert.Equal(new[] { System.Drawing.Color.Black, System.Drawing.Color.Red, System.Drawing.Color.Red }, list.Items.Cast<ListViewItem>().Select(i => i.ForeColor));
         }
 
         private static string[] Rows(DataSet ds, params string[] columns)

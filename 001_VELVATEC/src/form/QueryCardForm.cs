@@ -255,13 +255,14 @@ namespace VELVATEC.form
                 item.SubItems[0].Text = ds.Tables[0].Rows[i]["card_no"].ToString();
                 item.SubItems.Add(ds.Tables[0].Rows[i]["emp_no"].ToString());
                 item.Tag = ds.Tables[0].Rows[i]["card_type"].ToString();
-                // A card type outside 0 to 2 adds no type text, which shifts the seq and result
-                // columns one place left for that row.
+                // A card type outside 0 to 2 gets an empty type text, which keeps the seq and
+                // result columns in place for that row.
                 switch (Convert.ToInt32(ds.Tables[0].Rows[i]["card_type"].ToString()))
                 {
                     case 0: item.SubItems.Add(LangLoader.LoadString("M022")); break; // card is normal card
                     case 1: item.SubItems.Add(LangLoader.LoadString("M023")); break; // card is alert card
                     case 2: item.SubItems.Add(LangLoader.LoadString("M024")); break; // card is temp card
+                    default: item.SubItems.Add(""); break;
                 }
                 item.SubItems.Add(ds.Tables[0].Rows[i]["seq"].ToString());
                 item.SubItems.Add("");
@@ -354,7 +355,7 @@ namespace VELVATEC.form
                             case 0: card.SubItems.Add(LangLoader.LoadString("M022")); break; // card is normal card
                             case 1: card.SubItems.Add(LangLoader.LoadString("M023")); break; // card is alert card
                             case 2: card.SubItems.Add(LangLoader.LoadString("M024")); break; // card is temp card
-
+                            default: card.SubItems.Add(""); break; // keeps the seq and result columns in place
                         }
                         // The seq column starts empty here, unlike UpdateListItem, and is filled
                         // only from the controller's answer.
