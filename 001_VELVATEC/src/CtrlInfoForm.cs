@@ -145,6 +145,8 @@ namespace VELVATEC
             chkPz.Checked = false;
             chkEz.Checked = false;
             chkAz.Checked = false;
+            chkGlbPwd.Checked = false;
+            cboEntrymode.SelectedIndex = -1;
         }
 
         /// <summary>
@@ -233,14 +235,12 @@ namespace VELVATEC
         {
             int mode = VELVATECComm.ReqCardPwdOpMode(ctrl_id);
             // A reply equal to the character code of 'W' counts as no answer. The combo and
-            // chkGlbPwd then keep whatever they showed before, because CleanAllDisp does not reset
-            // them.
+            // chkGlbPwd then stay as CleanAllDisp left them, blank and unchecked.
             if (mode != 'W')//无指令返回
             {
                 chkGlbPwd.Checked = false;
                 // Modes 3 and 4 share combo indexes with 1 and 0 and differ only by the global
-                // password flag. A value outside 0 to 4 clears the flag and leaves the combo
-                // unchanged.
+                // password flag. A value outside 0 to 4 leaves the flag and the combo cleared.
                 switch (mode)
                 {
                     case 0://M006--卡--0

@@ -368,8 +368,10 @@ namespace VELVATEC
 			foreach(TreeNode n in node.Nodes)
 			{
 				// Pumps pending messages so the Stop button, form closing and tree checks are
-				// handled while the read loop holds the UI thread.
+				// handled while the read loop holds the UI thread; a Stop ends the pass here.
 				Application.DoEvents();
+				if (bStop)
+					return;
 				if (n.Parent != null && n.FirstNode == null)
 				{
 					if (n.Parent.Parent != null && n.Checked)

@@ -216,7 +216,8 @@ namespace VELVATEC.form
             SetItemStatus(false, false, false);
             CleanAllItemText();
             // After Add or Edit the Edit button is off, so the stored values are reloaded and the
-            // browse buttons return. If no record matches, the boxes stay empty.
+            // browse buttons return. If no record matches, the boxes stay empty and Edit and
+            // Delete stay off.
             if (edit_enable)
             {
                 comLink = Global.db.GetLink(searchTerms);
@@ -226,7 +227,7 @@ namespace VELVATEC.form
                     txtLinkDesc.Text = comLink.link_desc;
                     txtComPort.Text = comLink.com_port.ToString();
                 }
-                EnableToolItem(true, true, true, true,false,false);
+                EnableToolItem(true, comLink != null, true, comLink != null, false, false);
             }
             else
             {

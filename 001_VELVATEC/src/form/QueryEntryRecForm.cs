@@ -523,7 +523,9 @@ namespace VELVATEC.form
         /// <param name="bSave">true : full enabled , false ; show excuting statur</param>
         private void SetItemStatus(Boolean bSave)
         {
-            // Query and Print are left enabled here; only Export and Exit are toggled.
+            // Print is left enabled here; Query, Export and Exit are toggled, so a query cannot
+            // start while a text export runs.
+            toolStrip.Items["Query"].Enabled = bSave;
             toolStrip.Items["Export"].Enabled = bSave;                  
             toolStrip.Items["Exit"].Enabled = bSave;
             gpoSort.Enabled = bSave;
@@ -851,6 +853,7 @@ namespace VELVATEC.form
                     // link_id and ctrl_id are read from the same row because a controller is
                     // identified by the pair, not by ctrl_id alone.
                     row = gridViewEntryrec.GetDataRow(e.RowHandle);
+                    if (row == null) break;     // not a data row, e.g. the column's filter list
                     link_id = row["link_id"].ToString();
                     // Looked up for each cell as it is displayed; when no description is found the
                     // raw value is shown.
@@ -865,6 +868,7 @@ namespace VELVATEC.form
                     break;
                 case "ctrl_id":
                     row = gridViewEntryrec.GetDataRow(e.RowHandle);
+                    if (row == null) break;     // not a data row, e.g. the column's filter list
                     link_id = row["link_id"].ToString();
                     int ctrl_id = Convert.ToInt32(e.Value);
                     Controller ctrl = Global.db.GetCtrller(link_id, ctrl_id);

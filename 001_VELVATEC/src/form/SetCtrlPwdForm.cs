@@ -422,14 +422,14 @@ namespace VELVATEC.form
         private void Save_Click(object sender, EventArgs e)
         {        
             CommLink link = Global.db.GetLink(labLinkID.Text);
-            VELVATECComm.StartTransaction();
             // A mismatch returns while still in edit mode, so the user can correct the entry or
-            // Undo.
+            // Undo; the transaction starts only after it.
             if (txtNewPwd.Text != txtCFPwd.Text)
             {
                 Global.ShowMessage(this, LangLoader.LoadString("M085"));
                 return;
             }
+            VELVATECComm.StartTransaction();
             if (VELVATECComm.OpenComport(link.com_port))
             {
                 Int32 ctrllerID = Convert.ToInt32(labCtrlID.Text);
