@@ -44,7 +44,7 @@ namespace VELVATEC
             toolStrip.Items["Exit"].Enabled = !bStop;
             this.ControlBox = !bStop;//注销强制关闭按钮
             //当在脱机模式下时，查询按钮一直不可用。
-            if (Global.RunMode != 0)
+            if (Global.RunMode != RunMode.Server)
             {
                 // Overrides bScan whatever the caller passed.
                 toolStrip.Items["Scan"].Enabled = false;
@@ -83,7 +83,7 @@ namespace VELVATEC
             
             labHelpInfo.Text = LangLoader.LoadString("M152");
 
-            if (Global.RunMode != 0)
+            if (Global.RunMode != RunMode.Server)
                 this.Text = this.Text + LangLoader.LoadString("M025");
         }
 

@@ -272,11 +272,11 @@ namespace VELVATEC
 			SetItemStatus(true, false);
 			// In any run mode other than zero both Upload and Stop stay disabled and the title
 			// gets an extra suffix.
-			if (Global.RunMode !=0)
+			if (Global.RunMode != RunMode.Server)
 			{
 				SetItemStatus(false, false);
 			}
-			if (Global.RunMode != 0)
+			if (Global.RunMode != RunMode.Server)
 			{
 				this.Text = this.Text + tools.LangLoader.LoadString("M025");
 			}

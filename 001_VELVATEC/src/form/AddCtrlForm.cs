@@ -341,7 +341,7 @@ namespace VELVATEC.form
 			SetItemStatus(true);
 
 			// A nonzero run mode appends an extra caption text to the title.
-			if(Global.RunMode != 0)
+			if(Global.RunMode != RunMode.Server)
 				this.Text = this.Text + LangLoader.LoadString("M025");
 		}
 

@@ -286,7 +286,7 @@ namespace VELVATEC.form
 
 
             // In any run mode but 0 Send stays disabled whatever bSend asks for.
-            if (Global.RunMode != 0)
+            if (Global.RunMode != RunMode.Server)
                 toolStrip.Items["Send"].Enabled = false;
         }
 

@@ -104,7 +104,7 @@ namespace VELVATEC.form
             }
             
             // Any run mode other than 0 keeps Send disabled, overriding bSend.
-            if (Global.RunMode != 0)
+            if (Global.RunMode != RunMode.Server)
             {
                 toolStrip.Items["Send"].Enabled = false;
             }
@@ -125,7 +125,7 @@ namespace VELVATEC.form
             
             labHelpInfo.Text = LangLoader.LoadString("M116");
             
-            if (Global.RunMode != 0)
+            if (Global.RunMode != RunMode.Server)
             {
                 this.Text = this.Text + LangLoader.LoadString("M025");
             }

@@ -51,7 +51,7 @@ namespace VELVATEC.form {
             // fills the port fields and the controller list.
             DataSet ds= Global.db.GetLinks("%");
             cboLinkList.DataSource = ds.Tables[0];
-            if (Global.RunMode != 0)
+            if (Global.RunMode != RunMode.Server)
             {
                 Text = Text + LangLoader.LoadString("M025");
             }
@@ -109,7 +109,7 @@ namespace VELVATEC.form {
                 // opens a port.
                 VELVATECComm.com_port = link.com_port;
                 this.labPort.Text = Convert.ToString(link.com_port);
-                if (Global.RunMode == 0)
+                if (Global.RunMode == RunMode.Server)
                 {
                     if (VELVATECComm.OpenComport(link.com_port))
                     {

@@ -395,7 +395,7 @@ namespace VELVATEC.form {
             }
 
             // Read Mode / Monitor Mode
-            if (Global.RunMode != 0) {
+            if (Global.RunMode != RunMode.Server) {
                 // In any run mode other than 0, Send stays disabled no matter what bSend says.
                 toolStrip.Items["Send"].Enabled = false;
             }
@@ -413,7 +413,7 @@ namespace VELVATEC.form {
             SelectItems(false);
 
             // Read Mode / Monitor Mode
-            if (Global.RunMode != 0) {
+            if (Global.RunMode != RunMode.Server) {
                 // In a non-zero run mode, the title gets a suffix marking the read-only mode.
                 this.Text = this.Text + LangLoader.LoadString("M025");
             }

@@ -373,7 +373,7 @@ namespace VELVATEC.form
             txtCFPwd.PasswordChar = '*';
             // Only Search is usable until a controller has been chosen.
             SetItemStatus(false, true, false);
-            if (Global.RunMode != 0)
+            if (Global.RunMode != RunMode.Server)
                 this.Text = this.Text + LangLoader.LoadString("M025");
         }
 

@@ -467,7 +467,7 @@ namespace VELVATEC.form
                     break;
             }
             // Any nonzero stored RunMode checks radioDBMt, and saving writes it back as 1.
-            if (Global.RunMode == 0)
+            if (Global.RunMode == RunMode.Server)
             {
                 radioNormal.Checked = true;
             }
@@ -494,7 +494,7 @@ namespace VELVATEC.form
             txtPwd.Text = Global.Pwd;
 
             // In the non-normal run mode a localized suffix is appended to the window title, once.
-            if (Global.RunMode != 0 && !this.Text.EndsWith(LangLoader.LoadString("M025")))
+            if (Global.RunMode != RunMode.Server && !this.Text.EndsWith(LangLoader.LoadString("M025")))
             {
                 this.Text += LangLoader.LoadString("M025");
             }
@@ -554,8 +554,8 @@ namespace VELVATEC.form
                 Global.Database = txtDataBase.Text;
                 Global.Uid = txtUid.Text;
                 Global.Pwd = txtPwd.Text;
-                // radioNormal maps to RunMode 0 and any other choice maps to 1.
-                Global.RunMode = radioNormal.Checked ? 0 : 1;
+                // radioNormal maps to RunMode.Server and any other choice maps to 1.
+                Global.RunMode = radioNormal.Checked ? RunMode.Server : 1;
                 Global.ActRetry = chkRetry.Checked;
                 // txtRetryTime accepts digits only, within 0 to 100.
                 Global.RetryTime = System.Convert.ToInt32(this.txtRetryTime.Text);

@@ -48,7 +48,7 @@ namespace VELVATEC.form
 				dataGridView.DataSource = ds.Tables[0];	// the table itself: Mono clears DataMember when DataSource is set
 			}
 			dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-			if(Global.RunMode != 0)
+			if(Global.RunMode != RunMode.Server)
 				this.Text = this.Text + LangLoader.LoadString("M025");
 		}
 
