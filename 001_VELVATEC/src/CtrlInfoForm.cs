@@ -234,9 +234,9 @@ namespace VELVATEC
         private void ScanEntryMode(int ctrl_id)
         {
             int mode = VELVATECComm.ReqCardPwdOpMode(ctrl_id);
-            // A reply equal to the character code of 'W' counts as no answer. The combo and
+            // A reply of FAIL counts as no answer. The combo and
             // chkGlbPwd then stay as CleanAllDisp left them, blank and unchecked.
-            if (mode != 'W')//无指令返回
+            if (mode != VELVATECComm.FAIL)//无指令返回
             {
                 chkGlbPwd.Checked = false;
                 // Modes 3 and 4 share combo indexes with 1 and 0 and differ only by the global

@@ -220,20 +220,12 @@ namespace VELVATEC.lib.dll
 			// The record holds the year as an offset from 2000. Out-of-range fields make the
 			// DateTime constructor throw, and that exception is not caught here or in GetRecord.
 			System.DateTime time = new System.DateTime(rec.year+2000,rec.month,rec.day,rec.hour,rec.minute,rec.second);
-			int reader_mark = rec.reader_mark;
-			int record_code=rec.record_code;
-			int order = rec.order;
-			ulong card_no=rec.card_pwd_value;
-
-			return new entity.EntryRecord(card_no,record_code,reader_mark,order,time);
+			return new entity.EntryRecord(rec.card_pwd_value,rec.record_code,rec.reader_mark,rec.order,time);
 		}
 		private static VELVATEC.lib.entity.VELVATECEvent toEventRecord(Record rec)
 		{
 			System.DateTime time = new System.DateTime(rec.year+2000,rec.month,rec.day,rec.hour,rec.minute,rec.second);
-
-			int record_code=rec.record_code;
-			
-			return new VELVATEC.lib.entity.VELVATECEvent(record_code,time);
+			return new VELVATEC.lib.entity.VELVATECEvent(rec.record_code,time);
 		}
 		#endregion 
 		#endregion 
@@ -607,18 +599,16 @@ namespace VELVATEC.lib.dll
 		static public VELVATEC.lib.entity.CtrllerRecordInfo ReqRecrodInfo(int ctrl_id)
 		{
 			CommData comm_data = ToComData(com_port,ctrl_id);
-			Byte event_cnt =0;
-			ushort door_cnt=0;
-			Byte evt_counter=0;
-			ushort record_cnt = 0;
+			Byte max_event_cnt =0;
+			ushort max_door_cnt=0;
+			Byte event_cnt=0;
+			ushort door_cnt = 0;
 			int i;
 			for(i = 0;i<nRetry&&!bStop;i++)
 			{
 				System.Windows.Forms.Application.DoEvents();
-				// The Max* outputs of ReqRecordCnt fill event_cnt and door_cnt, and the current
-				// counts fill evt_counter and record_cnt, in that order.
-				if(ReqRecordCnt(ref comm_data,ref event_cnt,ref door_cnt,ref evt_counter,ref record_cnt) == SUCCESS)
-					return new CtrllerRecordInfo(event_cnt&255,door_cnt,evt_counter&255,record_cnt);
+				if(ReqRecordCnt(ref comm_data,ref max_event_cnt,ref max_door_cnt,ref event_cnt,ref door_cnt) == SUCCESS)
+					return new CtrllerRecordInfo(max_event_cnt&255,max_door_cnt,event_cnt&255,door_cnt);
 			}
 			return null;
 		}
@@ -753,7 +743,7 @@ namespace VELVATEC.lib.dll
 				}
 				result = ReqCardOrPwd(ref comm_data,(byte)req_type,card_no,ref order);
 				if(result == EXIST)
-					return new CardInfo(card_no,(int)order);
+					return new CardInfo(card_no,order);
 				if(result == NOEXIST)
 					return new CardInfo();
 			}
