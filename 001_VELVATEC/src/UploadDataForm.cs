@@ -229,9 +229,9 @@ namespace VELVATEC
 			InitializeComponent();
 		}
 		
-		private void SetItemStatus(bool bScan, bool bStop)
+		private void SetItemStatus(bool bUpload, bool bStop)
 		{
-			toolStrip.Items["Upload"].Enabled = bScan;
+			toolStrip.Items["Upload"].Enabled = bUpload;
 			toolStrip.Items["Stop"].Enabled = bStop;
 		}
 		

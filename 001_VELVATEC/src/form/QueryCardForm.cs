@@ -317,25 +317,25 @@ namespace VELVATEC.form
 
         private void tvLink_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            TreeNode item = e.Node;
+            TreeNode node = e.Node;
             // Only leaf nodes that have a parent are handled; the root and link nodes return here.
-            if (item.Parent == null || item.FirstNode != null)
+            if (node.Parent == null || node.FirstNode != null)
             {
                 return;
             }
             // A leaf two levels down is a controller, so its parent's text gives the link.
-            if (item.Parent.Parent != null)
+            if (node.Parent.Parent != null)
             {
-                string link_id = Global.GetLinkID(item.Parent.Text);
-                int ctrl_id = Global.GetCtrlID(item.Text);
+                string link_id = Global.GetLinkID(node.Parent.Text);
+                int ctrl_id = Global.GetCtrlID(node.Text);
 
                 sel_link_id = link_id;
                 sel_ctrl_id = ctrl_id;
 
-                labHelpInfo.Text = item.Parent.Text + "-" + item.Text;
+                labHelpInfo.Text = node.Parent.Text + "-" + node.Text;
                 // While a query runs Send is disabled, so the list is not swapped out under the
                 // running loop.
-                if ((bool)toolStrip.Items["Send"].Enabled)
+                if (toolStrip.Items["Send"].Enabled)
                 {
                     listCard.Items.Clear();
                     DataSet ds = Global.db.GetCardHoldersValid(link_id, ctrl_id);
@@ -393,7 +393,7 @@ namespace VELVATEC.form
             string link_id = sel_link_id;
             // Controller id is taken as it stood when the run started, so a later node click
             // cannot change this run.
-            int ctrl_id = Convert.ToInt32(sel_ctrl_id);
+            int ctrl_id = sel_ctrl_id;
 
             CommLink link = Global.db.GetLink(link_id);
             //open com port first
