@@ -58,8 +58,9 @@ namespace VELVATEC
         /// </summary>
         private void fldEntryStatus_BeforePrint(object sender, PrintEventArgs e)
         {
-            ((XRLabel) sender).Text = "chkAlarmStatus" + ((XRLabel) sender).Text;
-            ((XRLabel) sender).Text = LangLoader.LoadString(((XRLabel) sender).Text);
+            XRLabel label = (XRLabel) sender;
+            label.Text = "chkAlarmStatus" + label.Text;
+            label.Text = LangLoader.LoadString(label.Text);
         }
 
         protected override void Dispose(bool disposing)
@@ -396,9 +397,9 @@ namespace VELVATEC
             this.labReportCount.TextAlignment = TextAlignment.MiddleCenter;
             Band[] bands = new Band[] { this.entryRecordDetail, this.TopMargin, this.BottomMargin, this.PageHeader, this.PageFooter, this.ReportFooter };
             this.Bands.AddRange(bands);
-            this.Margins = new Margins(22, 22, 0x3e, 0x29);
-            this.PageHeight = 0x491;
-            this.PageWidth = 0x33b;
+            this.Margins = new Margins(22, 22, 62, 41);
+            this.PageHeight = 1169;
+            this.PageWidth = 827;
             this.PaperKind = PaperKind.A4;
             this.Version = "11.2";
             ((ISupportInitialize) this).EndInit();

@@ -40,18 +40,15 @@ namespace VELVATEC
         private void SetDetailControlHeight(DetailBand detailBand)
         {
             float maxHeight = 0;
-            XRLabel label;
 
-            foreach (XRLabel control in detailBand.Controls)
+            foreach (XRLabel label in detailBand.Controls)
             {
-                label = (XRLabel)control;
                 if (label.HeightF > maxHeight)
                     maxHeight = label.HeightF;
             }
 
-            foreach (XRLabel control in detailBand.Controls)
+            foreach (XRLabel label in detailBand.Controls)
             {
-                label = (XRLabel)control;
                 label.HeightF = maxHeight;
             }
         }

@@ -33,14 +33,14 @@ namespace VELVATEC   {
             foreach (DevExpress.XtraReports.UI.XRControl item in detailBand.Controls)
             {
                 control = (DevExpress.XtraReports.UI.XRLabel)item;
-                if (control.Height > iMaxHeight)
-                    iMaxHeight = control.Height;
+                if (control.Height > maxHeight)
+                    maxHeight = control.Height;
             }
 
             foreach (DevExpress.XtraReports.UI.XRControl item in detailBand.Controls)
             {
                 control = (DevExpress.XtraReports.UI.XRLabel)item;
-                control.HeightF = iMaxHeight;
+                control.HeightF = maxHeight;
             }
         }
 
@@ -88,7 +88,7 @@ namespace VELVATEC   {
             fldEntryStatus.Text = VELVATEC.lib.tools.LangLoader.LoadString("I00" + fldEntryStatus.Text);
         }
 
-        float iMaxHeight = 0;
+        float maxHeight = 0;
 
         #region Component Designer generated code
         /// <summary> 

@@ -640,8 +640,7 @@ namespace VELVATEC.form
 
         private void HandleCardHoldersChanged()
         {
-            int cnt = Global.db.GetCardHoldersChangedCount();
-            if (cnt > 0)
+            if (Global.db.GetCardHoldersChangedCount() > 0)
             {
                 if (Global.ShowQuestion(this, LangLoader.LoadString("M162")) == DialogResult.Yes)
                 {
@@ -658,13 +657,13 @@ namespace VELVATEC.form
         {
             // Pending work means Edit is enabled or AddNew is disabled. Unsaved input is offered
             // for saving only while the employee field is editable.
-            bool bEditing = toolStrip.Items["Edit"].Enabled;
-            bool bAddNewing = !toolStrip.Items["AddNew"].Enabled;
+            bool bEditEnabled = toolStrip.Items["Edit"].Enabled;
+            bool bAddNewDisabled = !toolStrip.Items["AddNew"].Enabled;
             if (txtCardno.Text != "")
             {
                 if (txtEmpNo.Enabled)
                 {
-                    if (bEditing || bAddNewing)
+                    if (bEditEnabled || bAddNewDisabled)
                     {
                         if (Global.ShowQuestion(this, LangLoader.LoadString("M036")) == DialogResult.Yes)
                         {

@@ -98,13 +98,13 @@ namespace VELVATEC.form
         {
             // A disabled Edit button marks add or edit mode, since Add and Edit both turn it off
             // while input is open.
-            bool edit_enable = !toolStrip.Items["Edit"].Enabled;
+            bool edit_disabled = !toolStrip.Items["Edit"].Enabled;
             CommLink comLink = new CommLink(txtLinkID.Text, txtLinkDesc.Text, Convert.ToInt32(txtComPort.Text),true,false);
 
             
             // In add mode the ID box is enabled; in edit mode it is locked. So an enabled ID box
             // means insert, and anything else means update of the existing ID.
-            if (edit_enable && txtLinkID.Enabled)
+            if (edit_disabled && txtLinkID.Enabled)
             {
                 // AddLink returns false when the ID already exists. The form then stays in add
                 // mode, so the user can change the ID and save again.
@@ -210,17 +210,17 @@ namespace VELVATEC.form
             CommLink comLink = null;
             // The ID is read before CleanAllItemText empties the box, because it is needed to
             // reload the stored record.
-            string searchTerms = txtLinkID.Text;
-            bool edit_enable = !toolStrip.Items["Edit"].Enabled;
+            string linkID = txtLinkID.Text;
+            bool edit_disabled = !toolStrip.Items["Edit"].Enabled;
 
             SetItemStatus(false, false, false);
             CleanAllItemText();
             // After Add or Edit the Edit button is off, so the stored values are reloaded and the
             // browse buttons return. If no record matches, the boxes stay empty and Edit and
             // Delete stay off.
-            if (edit_enable)
+            if (edit_disabled)
             {
-                comLink = Global.db.GetLink(searchTerms);
+                comLink = Global.db.GetLink(linkID);
                 if (comLink != null)
                 {
                     txtLinkID.Text = comLink.link_id;
@@ -268,9 +268,9 @@ namespace VELVATEC.form
             // only for open input with both required fields filled. Saving here does not cancel
             // the close, even if the save fails.
             bool edit_enable = toolStrip.Items["Edit"].Enabled;
-            bool add_enable = !toolStrip.Items["AddNew"].Enabled;
+            bool add_disabled = !toolStrip.Items["AddNew"].Enabled;
 
-            if ((this.txtLinkID.Text != "" && this.txtComPort.Text != "" && this.txtComPort.Enabled) && (edit_enable || add_enable))
+            if ((this.txtLinkID.Text != "" && this.txtComPort.Text != "" && this.txtComPort.Enabled) && (edit_enable || add_disabled))
             {
                 if (Global.ShowQuestion(this, LangLoader.LoadString("M036")) == DialogResult.Yes)
                 {

@@ -520,20 +520,20 @@ namespace VELVATEC.form
         /// <summary>
         /// 设置工具栏按钮状态
         /// </summary>
-        /// <param name="bSave">true : full enabled , false ; show excuting statur</param>
-        private void SetItemStatus(Boolean bSave)
+        /// <param name="bEnable">true : full enabled , false ; show executing status</param>
+        private void SetItemStatus(Boolean bEnable)
         {
             // Print is left enabled here; Query, Export and Exit are toggled, so a query cannot
             // start while a text export runs.
-            toolStrip.Items["Query"].Enabled = bSave;
-            toolStrip.Items["Export"].Enabled = bSave;                  
-            toolStrip.Items["Exit"].Enabled = bSave;
-            gpoSort.Enabled = bSave;
-            gpoDataRange.Enabled = bSave;
+            toolStrip.Items["Query"].Enabled = bEnable;
+            toolStrip.Items["Export"].Enabled = bEnable;                  
+            toolStrip.Items["Exit"].Enabled = bEnable;
+            gpoSort.Enabled = bEnable;
+            gpoDataRange.Enabled = bEnable;
             // Hiding the control box stops the window being closed by its title bar while a query
             // or export is running.
-            this.ControlBox = bSave;         
-            if (bSave)
+            this.ControlBox = bEnable;         
+            if (bEnable)
             {
                 labStatus.Text = VELVATEC.lib.tools.LangLoader.LoadString("M001");//"就绪. ";
             }
@@ -641,11 +641,10 @@ namespace VELVATEC.form
                     // Relies on the item text built in the load handler, "link-ctrl description:
                     // ...": the part before the first space is split on '-' into link_id and
                     // ctrl_id. A link_id that itself holds '-' or ' ' would split wrongly.
-                    String tmp = cboCtrlList.Text;
-                    String[] s1 = tmp.Split(' ');
-                    String[] s2 = s1[0].Split('-');
-                    String link_id = s2[0];
-                    String ctrl_id = s2[1];
+                    String[] words = cboCtrlList.Text.Split(' ');
+                    String[] ids = words[0].Split('-');
+                    String link_id = ids[0];
+                    String ctrl_id = ids[1];
                     // ctrl_id is inserted unquoted as a number, while link_id is quoted with
                     // single quotes doubled. For item "3-12 description: Gate" this gives
                     // link_id='3' and ctrl_id=12.
@@ -757,7 +756,7 @@ namespace VELVATEC.form
                 progNow.Value = 0;
                 progNow.Step = 1;
                 progNow.Maximum = icount;
-                labStatus.Text = VELVATEC.lib.tools.LangLoader.LoadString("M110"); ;
+                labStatus.Text = VELVATEC.lib.tools.LangLoader.LoadString("M110");
               
                 for (int i = 0; i < icount; i++)
                 {

@@ -471,16 +471,16 @@ namespace VELVATEC.form {
                 string sCardNo = ds.Tables[0].Rows[i]["card_no"].ToString();
                 int iSeq = Convert.ToInt32(ds.Tables[0].Rows[i]["seq"].ToString());
                 int iCardType = Convert.ToInt32(ds.Tables[0].Rows[i]["card_type"].ToString());
-                CardHolder vCard = new CardHolder(link_id, ctrl_id, sCardNo, iCardType, iSeq);
+                CardHolder holder = new CardHolder(link_id, ctrl_id, sCardNo, iCardType, iSeq);
                 progNow.PerformStep();
                 // Sending runs on the UI thread. DoEvents lets the progress bar repaint and lets
                 // the Stop click be processed.
                 Application.DoEvents();
 
-                if (VELVATECComm.AddCardholder(vCard)) {
+                if (VELVATECComm.AddCardholder(holder)) {
                     nSuccessCount++;
-                    vCard.card_status = 1;
-                    Global.db.UpdateCardStatus(vCard);
+                    holder.card_status = 1;
+                    Global.db.UpdateCardStatus(holder);
                     logger.Info("Send cardholder successful," + "LinkID:"
                         + link_id + ",CtrlID:" + ctrl_id
                         + ",Cardno:" + sCardNo + ",CardType:" + iCardType
@@ -511,15 +511,15 @@ namespace VELVATEC.form {
                 string sCardNo = ds.Tables[0].Rows[i]["card_no"].ToString();
                 int iSeq = Convert.ToInt32(ds.Tables[0].Rows[i]["seq"].ToString());
                 int iCardType = Convert.ToInt32(ds.Tables[0].Rows[i]["card_type"].ToString());
-                CardHolder vCard = new CardHolder(link_id, ctrl_id, sCardNo, iCardType, iSeq);
+                CardHolder holder = new CardHolder(link_id, ctrl_id, sCardNo, iCardType, iSeq);
                 progNow.PerformStep();
                 Application.DoEvents();
 
-                if (VELVATECComm.DelCardholder(vCard)) {
+                if (VELVATECComm.DelCardholder(holder)) {
                     nSuccessCount++;
                     // The database row is removed only after the controller confirms the delete. A
                     // database failure does not undo the counted success.
-                    if (!Global.db.DeleteOneCardNonCheck(vCard)) {
+                    if (!Global.db.DeleteOneCardNonCheck(holder)) {
                         Global.ShowMessage(this, LangLoader.LoadString("M093"));
                         logger.Info("Delete card:" + sCardNo + " from database failed!");
                     }
@@ -573,13 +573,13 @@ namespace VELVATEC.form {
                 string sCardNo = ds.Tables[0].Rows[i]["card_no"].ToString();
                 int iSeq = Convert.ToInt32(ds.Tables[0].Rows[i]["seq"].ToString());
                 int iCardType = Convert.ToInt32(ds.Tables[0].Rows[i]["card_type"].ToString());
-                CardHolder vCard = new CardHolder(link_id, ctrl_id, sCardNo, iCardType, iSeq);
+                CardHolder holder = new CardHolder(link_id, ctrl_id, sCardNo, iCardType, iSeq);
                 progNow.PerformStep();
                 Application.DoEvents();
 
-                if (VELVATECComm.AddCardholder(vCard)) {
-                    vCard.card_status = 1;
-                    Global.db.UpdateCardStatus(vCard);
+                if (VELVATECComm.AddCardholder(holder)) {
+                    holder.card_status = 1;
+                    Global.db.UpdateCardStatus(holder);
                     nSuccessCount++;
                     logger.Info("Send cardholder successful," + "LinkID:"
                         + link_id + ",CtrlID:" + ctrl_id
@@ -772,7 +772,7 @@ namespace VELVATEC.form {
         /// 发送时间Zone信息。
         /// </summary>
         private void SendCtrlTimeZone(Controller ctrl) {
-            labStatus.Text = LangLoader.LoadString("M071"); ;
+            labStatus.Text = LangLoader.LoadString("M071");
             Application.DoEvents();
             bool bRepStatus = true;
             // Time zones count as one success per controller. This happens only if the main set
@@ -788,7 +788,7 @@ namespace VELVATEC.form {
                         0, 1);
                     VELVATEC.lib.entity.TimeZone z2 = Global.db.GetCtrlTimeZone(ctrl.link_id, ctrl.ctrl_id,
                         0, 2);
-                    labStatus.Text = LangLoader.LoadString("M072"); ;
+                    labStatus.Text = LangLoader.LoadString("M072");
                     Application.DoEvents();
                     // With ||, the second zone is not sent when the first fails.
                     if (!VELVATECComm.SetTimeZone(z1) || !VELVATECComm.SetTimeZone(z2)) {
@@ -807,7 +807,7 @@ namespace VELVATEC.form {
                         2, 1);
                     VELVATEC.lib.entity.TimeZone z2 = Global.db.GetCtrlTimeZone(ctrl.link_id, ctrl.ctrl_id,
                         2, 2);
-                    labStatus.Text = LangLoader.LoadString("M073"); ;
+                    labStatus.Text = LangLoader.LoadString("M073");
                     Application.DoEvents();
                     if (!VELVATECComm.SetTimeZone(z1) || !VELVATECComm.SetTimeZone(z2)) {
                         bRepStatus = false;
@@ -825,7 +825,7 @@ namespace VELVATEC.form {
                         1, 1);
                     VELVATEC.lib.entity.TimeZone z2 = Global.db.GetCtrlTimeZone(ctrl.link_id, ctrl.ctrl_id,
                         1, 2);
-                    labStatus.Text = LangLoader.LoadString("M074"); ;
+                    labStatus.Text = LangLoader.LoadString("M074");
                     Application.DoEvents();
                     if (!VELVATECComm.SetTimeZone(z1) || !VELVATECComm.SetTimeZone(z2)) {
                         bRepStatus = false;
@@ -848,7 +848,7 @@ namespace VELVATEC.form {
         }
 
         private void SendTimeZoneInfo(TreeNode node) {
-            labStatus.Text = LangLoader.LoadString("M096"); ;
+            labStatus.Text = LangLoader.LoadString("M096");
             foreach (TreeNode tn in node.Nodes) {
                 if (!VELVATECComm.ProcessStatus()) {
                     break;

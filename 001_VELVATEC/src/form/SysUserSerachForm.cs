@@ -54,9 +54,8 @@ namespace VELVATEC.form
 
 		private void dataGridView_DoubleClick(object sender, System.EventArgs e)
 		{
-			EventArgs  mouseE = e as EventArgs;
-			DataGridView.HitTestInfo hitInfo;
-			hitInfo = dataGridView.HitTest(((MouseEventArgs)mouseE).X, ((MouseEventArgs)mouseE).Y);
+			MouseEventArgs mouse = (MouseEventArgs)e;
+			DataGridView.HitTestInfo hitInfo = dataGridView.HitTest(mouse.X, mouse.Y);
 			if (hitInfo.RowIndex >= 0)
 			{
 				this._user_id = this.dataGridView.Rows[hitInfo.RowIndex].Cells[0].Value.ToString();

@@ -56,7 +56,7 @@ namespace VELVATEC.lib.db
                         Global.Database, Global.Pwd);
                     break;
                 case 1://MSSqlServer2000
-                    ConnString = "Password=" + Global.Pwd + ";Persist Security Info=True;User ID=" + Global.Uid + ";Initial Catalog=" + Global.Database + ";Data Source=" + Global.ServerName; ;
+                    ConnString = "Password=" + Global.Pwd + ";Persist Security Info=True;User ID=" + Global.Uid + ";Initial Catalog=" + Global.Database + ";Data Source=" + Global.ServerName;
                     break;
             }
         }
