@@ -612,10 +612,10 @@ namespace VELVATEC.lib.db
             return ExecuteNonQuery(sql) < 0 ? false : true;
         }
 
-        private bool UpdateBatchCardStatus(string card_no, int stauts)
+        private bool UpdateBatchCardStatus(string card_no, int status)
         {
             string sql;
-            sql = "Update tblCardHolder set card_status=" + stauts + " where card_no='" + SqlStr(card_no) + "'";
+            sql = "Update tblCardHolder set card_status=" + status + " where card_no='" + SqlStr(card_no) + "'";
             return ExecuteNonQuery(sql) < 0 ? false : true;
         }
 
@@ -699,10 +699,10 @@ namespace VELVATEC.lib.db
             int count = ds.Tables[0].Rows.Count;
             if (count > 0)
             {
-                int temp = Convert.ToInt32(ds.Tables[0].Rows[0]["seq"].ToString());
-                if (temp < 2000)
+                int seq = Convert.ToInt32(ds.Tables[0].Rows[0]["seq"].ToString());
+                if (seq < 2000)
                 {
-                    return temp + 1;
+                    return seq + 1;
                 }
                 else if (count == 2000)
                 {
@@ -711,27 +711,26 @@ namespace VELVATEC.lib.db
                 else
                 {
                     bool bFind = false;
-                    int old = temp;
+                    int prevSeq = seq;
                     for (int i = 0; i < count; i++)
                     {
-                        temp = Convert.ToInt32(ds.Tables[0].Rows[i]["seq"].ToString());
-                        if (old - temp > 1)
+                        seq = Convert.ToInt32(ds.Tables[0].Rows[i]["seq"].ToString());
+                        if (prevSeq - seq > 1)
                         {
                             bFind = true;
-                            return temp + 1;
+                            return seq + 1;
                         }
                         else
                         {
-                            old = temp;
+                            prevSeq = seq;
                         }
                     }
 
                     if (!bFind)
                     {
-                        if (old < 2000 && old > 0)
+                        if (prevSeq < 2000 && prevSeq > 0)
                         {
-                            temp = old - 1;
-                            return temp;
+                            return prevSeq - 1;
                         }
                         else return -1;
                     }
@@ -757,10 +756,10 @@ namespace VELVATEC.lib.db
             int count = ds.Tables[0].Rows.Count;
             if (count > 0)
             {
-                int temp = Convert.ToInt32(ds.Tables[0].Rows[0]["seq"].ToString());
-                if (temp < 2200)
+                int seq = Convert.ToInt32(ds.Tables[0].Rows[0]["seq"].ToString());
+                if (seq < 2200)
                 {
-                    return temp + 1;
+                    return seq + 1;
                 }
                 else if (count == 200)
                 {
@@ -769,27 +768,26 @@ namespace VELVATEC.lib.db
                 else
                 {
                     bool bFind = false;
-                    int old = temp;
+                    int prevSeq = seq;
                     for (int i = 0; i < count; i++)
                     {
-                        temp = Convert.ToInt32(ds.Tables[0].Rows[i]["seq"].ToString());
-                        if (old - temp > 1)
+                        seq = Convert.ToInt32(ds.Tables[0].Rows[i]["seq"].ToString());
+                        if (prevSeq - seq > 1)
                         {
                             bFind = true;
-                            return temp + 1;
+                            return seq + 1;
                         }
                         else
                         {
-                            old = temp;
+                            prevSeq = seq;
                         }
                     }
 
                     if (!bFind)
                     {
-                        if (old < 2200 && old > 2000)
+                        if (prevSeq < 2200 && prevSeq > 2000)
                         {
-                            temp = old - 1;
-                            return temp;
+                            return prevSeq - 1;
                         }
                         else return -1;
                     }
@@ -913,7 +911,7 @@ namespace VELVATEC.lib.db
         #endregion
 
         #region (六).出入记录处理
-        public DataSet GetEntryRec(string SortOrder, string SortStyle, string QueryCdt, string DataRange)
+        public DataSet GetEntryRec(string SortOrder, string SortField, string QueryCdt, string DataRange)
         {
             string sql = "select * from tblEntryRec";
 
@@ -941,7 +939,7 @@ namespace VELVATEC.lib.db
                 }
             }
 
-            sql = sql + " order by " + SortStyle + " " + SortOrder;
+            sql = sql + " order by " + SortField + " " + SortOrder;
             return ExecuteDataset(sql);
         }
 
@@ -981,7 +979,7 @@ namespace VELVATEC.lib.db
             return ExecuteDataset(sql);
         }
 
-        public DataSet GetEvent(string SortOrder, string SortStyle, string QueryCdt, string DataRange)
+        public DataSet GetEvent(string SortOrder, string SortField, string QueryCdt, string DataRange)
         {
             string sql = "select * from tblEvent";
 
@@ -1009,27 +1007,27 @@ namespace VELVATEC.lib.db
                 }
             }
 
-            sql = sql + " order by " + SortStyle + " " + SortOrder;
+            sql = sql + " order by " + SortField + " " + SortOrder;
             return ExecuteDataset(sql);
         }
 
         /// <summary>
         /// 插入事件记录
         /// </summary>
-        /// <param name="e"></param>
+        /// <param name="evt"></param>
         /// <returns></returns>
-        public bool TransEventToDB(VELVATECEvent e)
+        public bool TransEventToDB(VELVATECEvent evt)
         {
             string sql = "";
             switch (Global.DBType)
             {
                 case 0:
-                    sql = "Insert into tblEvent(link_id,ctrl_id,event_code,occur_time) values('" + SqlStr(e.link_id) + "'," + e.ctrl_id + ","
-                            + e.event_code + ",#" + SqlStr(e.occ_time) +  "#)";
+                    sql = "Insert into tblEvent(link_id,ctrl_id,event_code,occur_time) values('" + SqlStr(evt.link_id) + "'," + evt.ctrl_id + ","
+                            + evt.event_code + ",#" + SqlStr(evt.occ_time) +  "#)";
                     break;
                 case 1:
-                    sql = "Insert into tblEvent(link_id,ctrl_id,event_code,occur_time) values('" + SqlStr(e.link_id) + "'," + e.ctrl_id + ","
-                            + e.event_code + ",'" + SqlStr(e.occ_time) + "')";
+                    sql = "Insert into tblEvent(link_id,ctrl_id,event_code,occur_time) values('" + SqlStr(evt.link_id) + "'," + evt.ctrl_id + ","
+                            + evt.event_code + ",'" + SqlStr(evt.occ_time) + "')";
                     break;
             }
             return ExecuteNonQuery(sql) == 1 ? true : false;
