@@ -191,8 +191,8 @@ namespace VELVATEC
 				TreeNode linkNode = root.Nodes.Add("", link_id + " (COM" + link["com_port"] + ")", 1, 1);
 				foreach (DataRow ctrl in db.GetCtrllers(link_id).Tables[0].Rows)
 				{
-					Controller c = new Controller(link_id, Convert.ToInt32(ctrl["ctrl_id"]), ctrl["ctrl_desc"].ToString());
-					linkNode.Nodes.Add("", c.ctrl_id + "-" + c.ctrl_desc, 2, 2).Tag = c;
+					Controller controller = new Controller(link_id, Convert.ToInt32(ctrl["ctrl_id"]), ctrl["ctrl_desc"].ToString());
+					linkNode.Nodes.Add("", controller.ctrl_id + "-" + controller.ctrl_desc, 2, 2).Tag = controller;
 				}
 			}
 			if (bExpandAll)

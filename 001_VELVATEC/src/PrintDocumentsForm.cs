@@ -11,7 +11,7 @@ using tools = VELVATEC.lib.tools;
 namespace VELVATEC
 {
 	/// <summary>
-	/// PrintForm 的摘要说明。
+	/// PrintDocumentsForm 的摘要说明。
 	/// </summary>
 	public class PrintDocumentsForm : DevExpress.XtraEditors.XtraForm
 	{
@@ -22,7 +22,7 @@ namespace VELVATEC
 		/// </summary>
 		private string printDocumentName;
 		/// <summary>
-		/// 设置或读取打印时，XraGrid的名称,主要用于多语言界面设置
+		/// 设置或读取打印时，XtraGrid的名称,主要用于多语言界面设置
 		/// </summary>
 		public string PrintDocumentName
 		{
@@ -143,31 +143,31 @@ namespace VELVATEC
 			// source is set, so every binding and caption is in place when the document is
 			// generated.
 			fReport = rpt;
-			foreach (DevExpress.XtraReports.UI.Band b in fReport.Bands)
+			foreach (DevExpress.XtraReports.UI.Band band in fReport.Bands)
 			{
-				if (b.GetType().Name == "GroupHeaderBand")
+				if (band.GetType().Name == "GroupHeaderBand")
 				{
-					if (b.Tag.ToString().Length > 0)
+					if (band.Tag.ToString().Length > 0)
 					{
 						// A band or control Tag holds "field" or "field,format". A group header
 						// uses only the field part, and its GroupFields must already hold at least
 						// one entry for it to be overwritten.
-						string[] xstr = b.Tag.ToString().Split(new char[]{','});
-						((DevExpress.XtraReports.UI.GroupHeaderBand) b).GroupFields[0].FieldName = xstr[0] ;
+						string[] tagParts = band.Tag.ToString().Split(new char[]{','});
+						((DevExpress.XtraReports.UI.GroupHeaderBand) band).GroupFields[0].FieldName = tagParts[0] ;
 					}
 
 				}
-				foreach (DevExpress.XtraReports.UI.XRControl cc in b.Controls)
+				foreach (DevExpress.XtraReports.UI.XRControl control in band.Controls)
 				{
-					if (cc.Tag.ToString().Length > 0)
+					if (control.Tag.ToString().Length > 0)
 					{
-						string[] xstr = cc.Tag.ToString().Split(new char[]{','});
+						string[] tagParts = control.Tag.ToString().Split(new char[]{','});
 						// With one part the Text is bound with an empty format string. With two
 						// parts the second is the format, so a Tag of "Amount,{0:n2}" shows the
 						// Amount column with two decimals. Anything after a second comma is
 						// ignored.
-						if(xstr.Length ==1) cc.DataBindings.Add("Text", dt, xstr[0], "");
-						else cc.DataBindings.Add("Text", dt, xstr[0], xstr[1]);
+						if(tagParts.Length ==1) control.DataBindings.Add("Text", dt, tagParts[0], "");
+						else control.DataBindings.Add("Text", dt, tagParts[0], tagParts[1]);
 					}
 					else
 					 {
@@ -175,19 +175,19 @@ namespace VELVATEC
 						// company name are filled from this form and global state, and any other
 						// caption is looked up in the language pack under "XtraReports." plus the
 						// control name.
-						switch (cc.Name)
+						switch (control.Name)
 						{
 							case "labQueryCondition":
-								cc.Text = this.QueryConditionString;
+								control.Text = this.QueryConditionString;
 								break;
 							case "labCompName":
-								cc.Text = Global.CompanyName;
+								control.Text = Global.CompanyName;
 								break;
 							default :
 							{
-								string tmp = VELVATEC.lib.tools.LangLoader.LoadString(PrintDocumentName, "XtraReports." + cc.Name);
+								string caption = VELVATEC.lib.tools.LangLoader.LoadString(PrintDocumentName, "XtraReports." + control.Name);
 								// An empty lookup keeps the text set in the report designer.
-								if (tmp != "") cc.Text = tmp;
+								if (caption != "") control.Text = caption;
 							}
 							break;
 						}
@@ -213,39 +213,39 @@ namespace VELVATEC
 		public void SetPrintReportDesignerDocument(System.Data.DataTable dt, DevExpress.XtraReports.UI.XtraReport rpt)
 		{
 			fReport = rpt;
-			foreach (DevExpress.XtraReports.UI.Band b in fReport.Bands)
+			foreach (DevExpress.XtraReports.UI.Band band in fReport.Bands)
 			{
-				if (b.GetType().Name == "GroupHeaderBand")
+				if (band.GetType().Name == "GroupHeaderBand")
 				{
-					if (b.Tag.ToString().Length > 0)
+					if (band.Tag.ToString().Length > 0)
 					{
-						string[] xstr = b.Tag.ToString().Split(new char[]{','});
-						((DevExpress.XtraReports.UI.GroupHeaderBand) b).GroupFields[0].FieldName = xstr[0] ;
+						string[] tagParts = band.Tag.ToString().Split(new char[]{','});
+						((DevExpress.XtraReports.UI.GroupHeaderBand) band).GroupFields[0].FieldName = tagParts[0] ;
 					}
 
 				}
-				foreach (DevExpress.XtraReports.UI.XRControl cc in b.Controls)
+				foreach (DevExpress.XtraReports.UI.XRControl control in band.Controls)
 				{
-					if (cc.Tag.ToString().Length > 0)
+					if (control.Tag.ToString().Length > 0)
 					{
-						string[] xstr = cc.Tag.ToString().Split(new char[]{','});
-						if(xstr.Length ==1) cc.DataBindings.Add("Text", dt, xstr[0], "");
-						else cc.DataBindings.Add("Text", dt, xstr[0], xstr[1]);
+						string[] tagParts = control.Tag.ToString().Split(new char[]{','});
+						if(tagParts.Length ==1) control.DataBindings.Add("Text", dt, tagParts[0], "");
+						else control.DataBindings.Add("Text", dt, tagParts[0], tagParts[1]);
 					}
 					else
 					{
-						switch (cc.Name)
+						switch (control.Name)
 						{
 							case "labQueryCondition":
-								cc.Text = this.QueryConditionString;
+								control.Text = this.QueryConditionString;
 								break;
 							case "labCompName":
-								cc.Text = Global.CompanyName;
+								control.Text = Global.CompanyName;
 								break;
 							default :
 							{
-								string tmp = VELVATEC.lib.tools.LangLoader.LoadString(PrintDocumentName, "XtraReports." + cc.Name);
-								if (tmp != "") cc.Text = tmp;
+								string caption = VELVATEC.lib.tools.LangLoader.LoadString(PrintDocumentName, "XtraReports." + control.Name);
+								if (caption != "") control.Text = caption;
 							}
 								break;
 						}
@@ -268,37 +268,37 @@ namespace VELVATEC
 			// Loads into the report made in the constructor, so this overload needs no report
 			// passed in.
 			fReport.LoadLayout(printDocumentFile);
-			foreach (DevExpress.XtraReports.UI.Band b in fReport.Bands)
+			foreach (DevExpress.XtraReports.UI.Band band in fReport.Bands)
 			{
-				if (b.GetType().Name == "GroupHeaderBand")
+				if (band.GetType().Name == "GroupHeaderBand")
 				{
-					if (b.Tag.ToString().Length > 0)
+					if (band.Tag.ToString().Length > 0)
 					{
-						string[] xstr = b.Tag.ToString().Split(new char[]{','});
-						((DevExpress.XtraReports.UI.GroupHeaderBand) b).GroupFields[0].FieldName = xstr[0] ;
+						string[] tagParts = band.Tag.ToString().Split(new char[]{','});
+						((DevExpress.XtraReports.UI.GroupHeaderBand) band).GroupFields[0].FieldName = tagParts[0] ;
 					}
 					
 				}
-				foreach (DevExpress.XtraReports.UI.XRControl cc in b.Controls)
+				foreach (DevExpress.XtraReports.UI.XRControl control in band.Controls)
 				{
-					if (cc.Tag.ToString().Length > 0)
+					if (control.Tag.ToString().Length > 0)
 					{
-						string[] xstr = cc.Tag.ToString().Split(new char[]{','});
-						if(xstr.Length ==1) cc.DataBindings.Add("Text", dt, xstr[0], "");
-						else cc.DataBindings.Add("Text", dt, xstr[0], xstr[1]);
+						string[] tagParts = control.Tag.ToString().Split(new char[]{','});
+						if(tagParts.Length ==1) control.DataBindings.Add("Text", dt, tagParts[0], "");
+						else control.DataBindings.Add("Text", dt, tagParts[0], tagParts[1]);
 					}
 					else
 					{
 						// Unlike the other two methods, this one has no company name case.
 						// Captions are looked up without the PrintDocumentName section.
-						if (cc.Name == "labQueryCondition")
+						if (control.Name == "labQueryCondition")
 						{
-							cc.Text = this.QueryConditionString;
+							control.Text = this.QueryConditionString;
 						}
 						else
 						{
-							string tmp = VELVATEC.lib.tools.LangLoader.LoadString("XtraReports." + cc.Name);
-							if (tmp != "") cc.Text = tmp;
+							string caption = VELVATEC.lib.tools.LangLoader.LoadString("XtraReports." + control.Name);
+							if (caption != "") control.Text = caption;
 						}
 					}
 				}
@@ -418,7 +418,7 @@ namespace VELVATEC
 			// Uses a separate print tool on the same report, so its preview and printing system
 			// are not those of this form.
 			DevExpress.XtraReports.UI.ReportPrintTool pt = new DevExpress.XtraReports.UI.ReportPrintTool(fReport);
-			PrintingSystemBase ps = (PrintingSystemBase) pt.PrintingSystem;
+			PrintingSystemBase ps = pt.PrintingSystem;
 			// ShowPreview returns without waiting, and the direct print below runs with the
 			// preview still open.
 			pt.ShowPreview();

@@ -299,7 +299,7 @@ namespace VELVATEC
 		private void AddRecordToList(string link_id, int ctrl_id, EntryRecord record)
 		{
             CardHolder holder = Global.db.GetCardHolder(link_id, ctrl_id, record.card_no.ToString());
-            CommLink comslink = Global.db.GetLink(link_id);
+            CommLink link = Global.db.GetLink(link_id);
 			ListViewItem item = new ListViewItem();
 			item.SubItems.Clear();
 			item.SubItems[0].Text = record.card_no.ToString();
@@ -363,7 +363,7 @@ namespace VELVATEC
 		{
 			string link_id;
 			int ctrl_id;
-			CommLink comslink;
+			CommLink link;
             IRecord record;
 			foreach(TreeNode n in node.Nodes)
 			{
@@ -379,8 +379,8 @@ namespace VELVATEC
 						link_id = Global.GetLinkID(n.Parent.Text);
 						ctrl_id = Global.GetCtrlID(n.Text);
 						
-						comslink = Global.db.GetLink(link_id);
-						if (VELVATECComm.OpenComport(comslink.com_port))
+						link = Global.db.GetLink(link_id);
+						if (VELVATECComm.OpenComport(link.com_port))
 						{
 							try 
 							{
@@ -430,7 +430,7 @@ namespace VELVATEC
 						}
 						else
 						{
-							labStatus.Text = tools.LangLoader.LoadString("M068") + comslink.com_port;
+							labStatus.Text = tools.LangLoader.LoadString("M068") + link.com_port;
 						}
 					}
 				}

@@ -514,14 +514,14 @@ namespace VELVATEC.form
 			{
 				string link_id = listCtrller.Items[i].SubItems[0].Text;
 				int ctrl_id = System.Convert.ToInt32(listCtrller.Items[i].SubItems[1].Text);
-				Controller entity = new Controller(link_id, ctrl_id, "");
+				Controller ctrl = new Controller(link_id, ctrl_id, "");
 				progNow.PerformStep();
 				Application.DoEvents();			// force refresh
 
 				// check exist
-				if(!Global.db.IsCtrllerExist(entity))
+				if(!Global.db.IsCtrllerExist(ctrl))
 				{
-					if(!Global.db.AddCtrller(entity))
+					if(!Global.db.AddCtrller(ctrl))
 					{
 						Global.ShowMessage(this, LangLoader.LoadString("M005"));
 						// Stops at the first failed insert. Later rows in the list are not added;

@@ -18,8 +18,8 @@ namespace VELVATEC.res
         {           
             // The language database is expected beside the executable, in the application startup
             // folder.
-            string ddb = Application.StartupPath + "\\resource.mdb";
-            this.ConnString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + ddb + "; Jet OLEDB:Encrypt Database=true;Jet OLEDB:Database Password=";
+            string dbPath = Application.StartupPath + "\\resource.mdb";
+            this.ConnString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbPath + "; Jet OLEDB:Encrypt Database=true;Jet OLEDB:Database Password=";
             }
   
         /// <summary>

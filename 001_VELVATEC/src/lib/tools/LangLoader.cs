@@ -61,9 +61,7 @@ namespace VELVATEC.lib.tools
         /// </summary>
         public static int UpdateLanguage()
         {
-            string qry = "Select ID,Lang" + m_nLang.ToString() + ",Lang3,FormName from display";
-            int count = langDB.UpdateDataSet(dsDisplay);
-            return count;
+            return langDB.UpdateDataSet(dsDisplay);
         }
 
         /// <summary>
@@ -317,7 +315,7 @@ namespace VELVATEC.lib.tools
             }
             try
             {
-                switch (control.GetType().Name.ToString())
+                switch (control.GetType().Name)
                 {
                     case "DataGridViewTextBoxColumn":
                     case "DataGridTextBoxColumn":
@@ -354,7 +352,6 @@ namespace VELVATEC.lib.tools
         public static void ApplyResource(Form f, Type t)
         {
             ComponentResourceManager res = new ComponentResourceManager(t);
-            ToolStrip t1;
 
             foreach (Control c in f.Controls)
             {
@@ -362,8 +359,7 @@ namespace VELVATEC.lib.tools
 
                 if (c.Name == "menuStrip" || c.Name == "toolStrip")
                 {
-                    t1 = (ToolStrip)c;
-                    SetToolStrip(res, t1.Items);
+                    SetToolStrip(res, ((ToolStrip)c).Items);
                 }
             }
 
@@ -376,8 +372,8 @@ namespace VELVATEC.lib.tools
         /// </summary>
         public static void ApplyResource(Form f)
         {
-            LoadString(f.GetType().Name.ToString(), f, "$this");
-            SetTextToControls(f.GetType().Name.ToString(), f);
+            LoadString(f.GetType().Name, f, "$this");
+            SetTextToControls(f.GetType().Name, f);
         }
 
 
@@ -386,15 +382,15 @@ namespace VELVATEC.lib.tools
         /// Recurses through container controls. Controls not listed get a Text lookup by their
         /// Name, and their children are visited as well.
         /// </summary>
-        private static void SetTextToControls(string FormID, Control fm)
+        private static void SetTextToControls(string formName, Control parent)
         {
 
-            foreach (Control cntr in fm.Controls)
+            foreach (Control cntr in parent.Controls)
             {
-                switch (cntr.GetType().Name.ToString())
+                switch (cntr.GetType().Name)
                 {
                     case "TabControl":
-                        SetTabControlStrip(FormID, (TabControl)cntr);
+                        SetTabControlStrip(formName, (TabControl)cntr);
                         break;
 
                     case "StatusStrip":
@@ -403,46 +399,46 @@ namespace VELVATEC.lib.tools
                         // Status, tool and menu strips all derive from ToolStrip, so they share
                         // one item walk.
                         ToolStrip itemSet = (ToolStrip)cntr;
-                        SetToolStrip(FormID, itemSet.Items);
+                        SetToolStrip(formName, itemSet.Items);
                         break;
 
                     case "ColumnHeader":
                         break;
 
                     case "DataGridView":
-                        SetDataGridViewStrip(FormID, (DataGridView)cntr);
+                        SetDataGridViewStrip(formName, (DataGridView)cntr);
                         break;
 
                     case "ListView":
-                        SetListViewStrip(FormID, (ListView)cntr);
+                        SetListViewStrip(formName, (ListView)cntr);
                         break;
 
                     // A GroupBox gets its own caption and then its children are translated, just
                     // as in the default branch.
                     case "GroupBox":
-                        LoadString(FormID, cntr, cntr.Name);
-                        SetTextToControls(FormID, cntr);
+                        LoadString(formName, cntr, cntr.Name);
+                        SetTextToControls(formName, cntr);
                         break;
 
                     case "GridLookUpEdit":
-                        SetGridLookUpEdit(FormID, (GridLookUpEdit)cntr);
+                        SetGridLookUpEdit(formName, (GridLookUpEdit)cntr);
                         break;
 
                     case "SearchLookUpEdit":
-                        SetGridLookUpEdit(FormID, (SearchLookUpEdit)cntr);
+                        SetGridLookUpEdit(formName, (SearchLookUpEdit)cntr);
                         break;
 
                     case "GridControl":
-                        SetGridControlStrip(FormID, (GridControl)cntr);
+                        SetGridControlStrip(formName, (GridControl)cntr);
                         break;
 
                     case "TreeList":
-                        SetTreeListColumns(FormID, (TreeList)cntr);
+                        SetTreeListColumns(formName, (TreeList)cntr);
                         break;
 
                     default:
-                        LoadString(FormID, cntr, cntr.Name);
-                        SetTextToControls(FormID, cntr);
+                        LoadString(formName, cntr, cntr.Name);
+                        SetTextToControls(formName, cntr);
                         break;
                 }
 
@@ -454,9 +450,9 @@ namespace VELVATEC.lib.tools
         /// Lookup columns use the key "GridLookUp.Columns." + column name, scoped to the owning
         /// form.
         /// </summary>
-        private static void SetGridLookUpEdit(string formName, SearchLookUpEdit items)
+        private static void SetGridLookUpEdit(string formName, SearchLookUpEdit lookUpEdit)
         {
-            GridView grdView = (GridView)items.Properties.View;
+            GridView grdView = (GridView)lookUpEdit.Properties.View;
             foreach (GridColumn gridColumn in grdView.Columns)
             {
                 LoadString("GridLookUp.Columns." + gridColumn.Name, formName, gridColumn);
@@ -464,9 +460,9 @@ namespace VELVATEC.lib.tools
 
         }
 
-        private static void SetGridLookUpEdit(string formName, GridLookUpEdit items)
+        private static void SetGridLookUpEdit(string formName, GridLookUpEdit lookUpEdit)
         {
-            GridView grdView = (GridView)items.Properties.View;
+            GridView grdView = (GridView)lookUpEdit.Properties.View;
             foreach (GridColumn gridColumn in grdView.Columns)
             {
                 LoadString("GridLookUp.Columns." + gridColumn.Name, formName, gridColumn);
@@ -479,25 +475,25 @@ namespace VELVATEC.lib.tools
         /// layout views derive from. Bands use the same "XtraGrid.Columns." prefix as columns, so
         /// a band name and a column name must not collide.
         /// </summary>
-        private static void SetGridControlStrip(string formName, GridControl items)
+        private static void SetGridControlStrip(string formName, GridControl gridControl)
         {
-            ColumnView tmp;
-            BandedGridView bndTmp;
+            ColumnView columnView;
+            BandedGridView bandedView;
 
-            foreach (BaseView baseView in items.Views)
+            foreach (BaseView baseView in gridControl.Views)
             {
-                tmp = (ColumnView)baseView;
-                foreach (GridColumn gridColumn in tmp.Columns)
+                columnView = (ColumnView)baseView;
+                foreach (GridColumn gridColumn in columnView.Columns)
                 {
                     LoadString("XtraGrid.Columns." + gridColumn.Name, formName, gridColumn);
                 }
 
                 // Compares the exact type name, so only BandedGridView itself gets its bands
                 // translated.
-                if (baseView.GetType().Name.ToString() == "BandedGridView")
+                if (baseView.GetType().Name == "BandedGridView")
                 {
-                    bndTmp = (BandedGridView)baseView;
-                    foreach (GridBand band in bndTmp.Bands)
+                    bandedView = (BandedGridView)baseView;
+                    foreach (GridBand band in bandedView.Bands)
                     {
                         LoadString("XtraGrid.Columns." + band.Name, formName, band);
                     }
@@ -516,13 +512,13 @@ namespace VELVATEC.lib.tools
 
         }
 
-        private static void SetTabControlStrip(string formName, TabControl items)
+        private static void SetTabControlStrip(string formName, TabControl tabControl)
         {
 
-            foreach (TabPage tmp in items.TabPages)
+            foreach (TabPage page in tabControl.TabPages)
             {
-                LoadString(formName, tmp, tmp.Name);
-                SetTextToControls(formName, tmp);
+                LoadString(formName, page, page.Name);
+                SetTextToControls(formName, page);
             }
 
         }
@@ -532,15 +528,15 @@ namespace VELVATEC.lib.tools
         /// Keys are 1-based by position, not by column name. For example, the second column of
         /// "grid1" uses "grid1.columnIndex.2", so reordering columns shifts their captions.
         /// </summary>
-        private static void SetDataGridViewStrip(string formName, DataGridView items)
+        private static void SetDataGridViewStrip(string formName, DataGridView dataGridView)
         {
             int i = 0;
-            string columnName = "";
-            foreach (DataGridViewColumn column in items.Columns)
+            string id = "";
+            foreach (DataGridViewColumn column in dataGridView.Columns)
             {
                 i++;
-                columnName = items.Name + ".columnIndex." + i.ToString();
-                LoadString(formName, column, columnName);
+                id = dataGridView.Name + ".columnIndex." + i.ToString();
+                LoadString(formName, column, id);
 
             }
 
@@ -550,15 +546,15 @@ namespace VELVATEC.lib.tools
         /// Same 1-based positional keys as for data grid columns, for example
         /// "list1.columnIndex.1".
         /// </summary>
-        private static void SetListViewStrip(string formName, ListView items)
+        private static void SetListViewStrip(string formName, ListView listView)
         {
             int i = 0;
-            string columnName = "";
-            foreach (ColumnHeader column in items.Columns)
+            string id = "";
+            foreach (ColumnHeader column in listView.Columns)
             {
                 i++;
-                columnName = items.Name + ".columnIndex." + i.ToString();
-                LoadString(formName, column, columnName);
+                id = listView.Name + ".columnIndex." + i.ToString();
+                LoadString(formName, column, id);
 
             }
 
@@ -570,18 +566,18 @@ namespace VELVATEC.lib.tools
         /// </summary>
         private static void SetToolStrip(string formName, ToolStripItemCollection items)
         {
-            foreach (ToolStripItem tmp in items)
+            foreach (ToolStripItem item in items)
             {
 
-                LoadString(formName, tmp, tmp.Name);
+                LoadString(formName, item, item.Name);
 
-                if (tmp is ToolStripMenuItem)
+                if (item is ToolStripMenuItem)
                 {
-                    SetToolStrip(formName, ((ToolStripMenuItem)tmp).DropDownItems);
+                    SetToolStrip(formName, ((ToolStripMenuItem)item).DropDownItems);
                 }
-                if (tmp is ToolStripStatusLabel)
+                if (item is ToolStripStatusLabel)
                 {
-                    LoadString(formName, (ToolStripStatusLabel)tmp, tmp.Name);
+                    LoadString(formName, (ToolStripStatusLabel)item, item.Name);
                 }
             }
         }
@@ -592,13 +588,13 @@ namespace VELVATEC.lib.tools
         /// </summary>
         private static void SetToolStrip(ComponentResourceManager res, ToolStripItemCollection items)
         {
-            foreach (ToolStripItem tmp in items)
+            foreach (ToolStripItem item in items)
             {
-                res.ApplyResources(tmp, tmp.Name);
+                res.ApplyResources(item, item.Name);
 
-                if (tmp is ToolStripMenuItem)
+                if (item is ToolStripMenuItem)
                 {
-                    SetToolStrip(res, ((ToolStripMenuItem)tmp).DropDownItems);
+                    SetToolStrip(res, ((ToolStripMenuItem)item).DropDownItems);
                 }
             }
         }
