@@ -479,11 +479,6 @@ namespace VELVATEC.form
         /// </summary>
         private void SaveCardData()
         {
-            // These locals are read before validation and are not used afterwards.
-            string doorgrp = cboDoorGrp.Text;
-            string cardno = txtCardno.Text;
-            string empno = txtEmpNo.Text;
-            int ctrller_cnt = listCtrller.Items.Count;
             if (CheckInput())
             {
                 // Clears the stop flag before a run, because AddNewCardHolder exits early while it

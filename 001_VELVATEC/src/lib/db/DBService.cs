@@ -867,7 +867,7 @@ namespace VELVATEC.lib.db
             DataSet ds = ExecuteDataset(sql);
             if (ds.Tables[0].Rows.Count > 0)
             {
-                string fpwd = lib.security.Security.DecryptDES((string)(ds.Tables[0].Rows[0]["pwd"].ToString()), "DES_KEY_PLACEHOLDER");
+                string fpwd = lib.security.Security.DecryptDES(ds.Tables[0].Rows[0]["pwd"].ToString(), "DES_KEY_PLACEHOLDER");
                 if (pwd == fpwd)
                 {
                     return new SysUser(user_id, pwd);
@@ -882,7 +882,7 @@ namespace VELVATEC.lib.db
             DataSet ds = ExecuteDataset(sql);
             if (ds.Tables[0].Rows.Count > 0)
             {
-                string pwd = lib.security.Security.DecryptDES((string)(ds.Tables[0].Rows[0]["pwd"].ToString()), "DES_KEY_PLACEHOLDER");
+                string pwd = lib.security.Security.DecryptDES(ds.Tables[0].Rows[0]["pwd"].ToString(), "DES_KEY_PLACEHOLDER");
                 return new SysUser(user_id, pwd);
             }
             else return null;

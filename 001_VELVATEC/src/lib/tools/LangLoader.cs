@@ -82,7 +82,7 @@ namespace VELVATEC.lib.tools
         }
 
         /// <summary>
-        /// Get-only through the setter. Each assignment replaces the ResourceManager, bound to the
+        /// Set-only. Each assignment replaces the ResourceManager, bound to the
         /// resource base name inside this executing assembly.
         /// </summary>
         public static string ResPathName
