@@ -617,9 +617,7 @@ namespace VELVATEC.form {
                                 ReSendAllCardHolder(link_id, ctrl_id);
                             }
                         } else {
-                            Global.ShowMessage(this, LangLoader.LoadString("M046") + link.com_port.ToString()
-                                + LangLoader.LoadString("M047"));
-                            logger.Error("Open com port:" + link.com_port + " failed!");
+                            ShowPortFailure(link);
                             // This return ends the loop at this level only. Callers higher in the
                             // tree carry on with their next nodes.
                             return;
@@ -720,9 +718,7 @@ namespace VELVATEC.form {
                                 + " failed!");
                             }
                         } else {
-                            Global.ShowMessage(this, LangLoader.LoadString("M046") + link.com_port.ToString()
-                                + LangLoader.LoadString("M047"));
-                            logger.Error("Open com port:" + link.com_port + " failed!");
+                            ShowPortFailure(link);
                         }
                     }
                 }
@@ -757,15 +753,22 @@ namespace VELVATEC.form {
                                     + " failed!");
                             }
                         } else {
-                            Global.ShowMessage(this, LangLoader.LoadString("M046") + link.com_port.ToString()
-                                + LangLoader.LoadString("M047"));
-                            logger.Error("Open com port:" + link.com_port + " failed!");
+                            ShowPortFailure(link);
                         }
                     }
                 }
 
                 SendAllCtrBasParam(tn);
             }
+        }
+
+        /// <summary>
+        /// Tells and logs a COM port that could not be opened.
+        /// </summary>
+        private void ShowPortFailure(CommLink link) {
+            Global.ShowMessage(this, LangLoader.LoadString("M046") + link.com_port.ToString()
+                + LangLoader.LoadString("M047"));
+            logger.Error("Open com port:" + link.com_port + " failed!");
         }
 
         /// <summary>
@@ -865,9 +868,7 @@ namespace VELVATEC.form {
                             Controller ctrl = Global.db.GetCtrller(link_id, ctrl_id);
                             SendCtrlTimeZone(ctrl);
                         } else {
-                            Global.ShowMessage(this, LangLoader.LoadString("M046") + link.com_port.ToString()
-                                + LangLoader.LoadString("M047"));
-                            logger.Error("Open com port:" + link.com_port + " failed!");
+                            ShowPortFailure(link);
                         }
                     }
                 }
